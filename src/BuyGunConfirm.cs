@@ -23,7 +23,7 @@ public class BuyGunConfirm : MonoBehaviour {
 			// gun that is bought with cash.
 			PriceLabel.text = weaponManager.weaponScreenStatsController.getGunUpgradePrice(_playerGun).ToString();
 			boostSprite.spriteName = "s_gun_"+_playerGun.id;
-			if(messageLabel && _playerGun.gunState == PlayerGunSerialized.GunState.LOCKED)
+			if(messageLabel && _playerGun.gunState == PlayerDataController.GUN_STATE.LOCKED)
 			{
 
 				//BUY this gun

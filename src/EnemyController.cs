@@ -606,6 +606,16 @@ public class EnemyController : MonoBehaviour
 		}
 	}
 
+	// MissionManager.CompleteMission passes over the LASTBULLETANIMATION state, so the last kill
+	// leaves it first.
+	void endMission()
+	{
+		if (SingeltonBase<GameManager>.Instance.GetCurrentGameState () == GameManager.GameState.LASTBULLETANIMATION) {
+			SingeltonBase<GameManager>.Instance.SetCurrentGameState (GameManager.GameState.GAMEPLAY);
+			GameObject.Find ("MissionManager").GetComponent<MissionManager> ().CompleteMission ();
+		}
+	}
+
 	public void getExplosionHit(float damage)
 	{
 		// Explosion damage on a boss is capped: anything above 1000 becomes 800.

@@ -62,7 +62,8 @@ public class GameManager : SingeltonBase<GameManager>
         GAMECOMPLETE,
         QUERY_INVENTRY,
         UNLOCK_ALL_EPISODES,
-        REVIVE
+        REVIVE,
+        INTRO
     }
 
     public enum SoundState

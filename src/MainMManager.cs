@@ -329,7 +329,7 @@ public class MainMManager : IMenuManager {
 	{
 		// Only the MAIN_MENU tutorial state saves and starts the level straight away. All other
 		// states record the choice and open the missions screen instead.
-		if(TutorialController.instance.currentState==TutorialController.TutorialState.MAIN_SCREEN)
+		if(TutorialController.instance.currentState==TutorialController.TutorialState.MAIN_MENU_PLAY)
 		{
 			SingeltonBase<PlayerDataController>.Instance.Save();
 			UserPrefs.currentMissionNo = levelNo;

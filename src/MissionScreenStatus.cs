@@ -5,6 +5,12 @@ public class MissionScreenStatus : MonoBehaviour {
 	public GameObject missionsPanel;
 	public GameObject missionsGrid;
 
+	public enum ShieldTypes
+	{
+		// UserPrefs.currentShieldType starts at 0, and 0 means no shield (MissionCompleteMenuManager).
+		SHIELD_NONE = 0
+	}
+
 	private string[] itemsSprites = new string[] {"05","06","04","01","03","02","medical-kit-pack1","medical-kit-pack2",
 		"medical-kit-pack3","armor1","armor2","armor3","armor4"};
 

@@ -22,7 +22,7 @@ public class MissionsController : MonoBehaviour
     public GameObject recommendedWeaponUpgradeBtn;
     public GameObject recommendedWeaponEquipedBtn;
 
-    public PlayerDataController.GUN_STATE recommendedGunState = PlayerDataController.GUN_STATE.NOT_BOUGHT;
+    public PlayerDataController.GUN_STATE recommendedGunState = PlayerDataController.GUN_STATE.LOCKED;
 
     public UISprite gunStatusSprite;
 
@@ -108,7 +108,7 @@ public class MissionsController : MonoBehaviour
         PlayerGunSerialized recommendedGun = SingeltonBase<PlayerDataController>.Instance.playerData.GunsList[recommendedId- 1];
         
 
-        if (recommendedGun.gunState == PlayerDataController.GUN_STATE.NOT_BOUGHT)
+        if (recommendedGun.gunState == PlayerDataController.GUN_STATE.LOCKED)
         {
             recommendedWeaponBuyBtn.SetActive(true);
             recommendedWeaponEquipBtn.SetActive(false);
@@ -159,7 +159,7 @@ public class MissionsController : MonoBehaviour
 				
             }
 
-            else if (recommendedGun.gunState == PlayerDataController.GUN_STATE.NOT_BOUGHT)
+            else if (recommendedGun.gunState == PlayerDataController.GUN_STATE.LOCKED)
             {
                 mainMManager.showWeaponScreen(); 
                 GunItemStats selectedGun  = weaponShopMenuManager.getGunItemStats(MissionManager.mission[UserPrefs.currentMissionNo - 1].recommendedItems[0]);

@@ -71,7 +71,7 @@ public class MoveAround : EnemyState
             // Int overload with an exclusive max, so this yields 1 or 2. Elite enemies are held at
             // 1.
             enemyController.randomNumber = (int)Mathf.Floor(UnityEngine.Random.Range(1, 3));
-			if(enemyController.animType == AnimationType.Elite && enemyController.randomNumber == 2)
+			if(enemyController.animType == EnemyEnums.AnimationType.Elite && enemyController.randomNumber == 2)
 	            enemyController.randomNumber = 1;
             lastMoveTime = Time.time;
             enemyController.Agent.enabled = false;

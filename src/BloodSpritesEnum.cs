@@ -1,0 +1,6 @@
+public class BloodSpritesEnum {
+
+	public enum BloodSprites
+	{
+	}
+}

@@ -1,0 +1,39 @@
+public class ButtonNames {
+
+	public enum ButtonName
+	{
+		ABORT,
+		ACHIEVEMENT,
+		ADDCASH,
+		BACK,
+		BUYGUN,
+		BUYPACKAGE,
+		BUY_ALL_EPISODES,
+		CANCEL,
+		FACEBOOK,
+		FREECASH,
+		GET,
+		HOME,
+		INAPP,
+		LEADERBOARD,
+		LEVEL,
+		MISSIONS,
+		MOREGAMES,
+		MOVEBACKWARD,
+		MOVEFORWARD,
+		NEXT,
+		OK,
+		PLAY,
+		PREV,
+		RATEUS,
+		RATE_US_BY_STARS,
+		RESTORE,
+		RESUME,
+		RETRY,
+		SELECT,
+		SETTINGS,
+		STORE,
+		TAP,
+		TWITTER
+	}
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public abstract class IMenuManager : MonoBehaviour {
+
+	public abstract void onClickFunction(ButtonNames.ButtonName btnName, GameObject btn);
+}

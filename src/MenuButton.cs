@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class MenuButton : MonoBehaviour {
+
+	public ButtonNames.ButtonName buttonName;
+
+	public void OnClick ()
+	{
+		GetComponentInParent<IMenuManager> ().onClickFunction (buttonName, gameObject);
+	}
+}

@@ -1,0 +1,8 @@
+public class MenuEnums {
+
+	public enum ToggleState
+	{
+		ON,
+		OFF
+	}
+}

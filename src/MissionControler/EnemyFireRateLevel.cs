@@ -1,0 +1,9 @@
+namespace MissionControler
+{
+	public enum EnemyFireRateLevel
+	{
+		SLOW,
+		MEDIUM,
+		FAST
+	}
+}

@@ -1,0 +1,6 @@
+namespace MissionControler
+{
+	public enum EnemyStartingStance
+	{
+	}
+}

@@ -1,0 +1,8 @@
+namespace MissionControler
+{
+	public enum MissionType
+	{
+		SURVIVAL,
+		BOSS
+	}
+}

@@ -1,0 +1,7 @@
+namespace MissionControler
+{
+	public enum PlayerPosition
+	{
+		MAP
+	}
+}

@@ -1,0 +1,8 @@
+public class PackageNames {
+
+	public enum package
+	{
+		PACKAGE1,
+		PACKAGE2
+	}
+}
