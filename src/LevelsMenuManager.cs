@@ -131,7 +131,7 @@ public class LevelsMenuManager : IMenuManager {
                             // screen status is refreshed.
                             UserPrefs.selectedWeapons[0] = itemIndex;
                             UserPrefs.Save();
-                            this.gameObject.GetComponent<LevelScreenStatus>().setStatus();
+                            this.gameObject.GetComponent<MissionScreenStatus>().SetGunsStatus();
                         }
                     }
 

@@ -588,7 +588,7 @@ public class MenuManager : SingeltonBase<MenuManager>
 		else
 			if(SingeltonBase<GameManager>.Instance.GetPreviousGameState()==GameManager.GameState.MISSIONSSCREEN)
 		{
-			toBeUpdated.GetComponent<LevelScreenStatus>().setStatus();
+			toBeUpdated.GetComponent<MissionScreenStatus>().SetGunsStatus();
 		
 		}
 	}

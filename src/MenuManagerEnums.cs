@@ -18,6 +18,9 @@ public class MenuManagerEnums {
 		EpisodeUnlockMenuManager,
 		EnvironmentsMenuManager,
 		BuyWeaponMenuManager,
-		BuyPackageMenuManager
+		BuyPackageMenuManager,
+		StoreMenuManager,
+		GunShopMenuManager,
+		HudMenuManager
 	}
 }

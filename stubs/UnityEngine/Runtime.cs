@@ -40,12 +40,19 @@ namespace UnityEngine
 		{
 			Type t;
 			if (types.TryGetValue(name, out t)) return t;
+			// The game's assembly, as Unity names it, may not be loaded before a view names one of its classes.
+			try { Assembly.Load("Assembly-CSharp"); } catch (System.IO.IOException) { }
+			// A full name, else the simple name of a class of the game or the engine (as a view names it).
 			foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies())
 			{
-				t = a.GetType(name);
-				if (t != null) break;
+				t = a.GetType(name) ?? a.GetType("UnityEngine." + name);
+				if (t != null) return types[name] = t;
 			}
-			return types[name] = t;
+			foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies())
+				if (a.GetName().Name == "Assembly-CSharp")
+					foreach (Type c in a.GetTypes())
+						if (c.Name == name) return types[name] = c;
+			return null;
 		}
 
 		// Brings each behaviour of the object and its children to the state Unity's rules give:

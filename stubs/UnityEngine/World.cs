@@ -139,7 +139,8 @@ namespace UnityEngine
 			float d;
 			hit = new RaycastHit();
 			Bounds b = c.bounds;
-			if (!b.IntersectRay(ray, out d) || d > maxDistance) return false;
+			// As in Unity, a ray does not hit a collider it starts inside.
+			if (b.Contains(ray.origin) || !b.IntersectRay(ray, out d) || d > maxDistance) return false;
 			hit.point = ray.GetPoint(d);
 			hit.distance = d;
 			hit.collider = c;

@@ -1,0 +1,29 @@
+// Stands in for NGUI's TweenAlpha: tweens the alpha of the object's widget (UILabel, UISprite) or, without one, of its
+// UIPanel, from "from" to "to" (see UITweener).
+using UnityEngine;
+
+public class TweenAlpha : UITweener
+{
+	public float from = 1f;
+	public float to = 1f;
+
+	public float value
+	{
+		get
+		{
+			UIWidget w = GetComponent<UIWidget>();
+			if (w != null) return w.alpha;
+			UIPanel p = GetComponent<UIPanel>();
+			return p != null ? p.alpha : 1f;
+		}
+		set
+		{
+			UIWidget w = GetComponent<UIWidget>();
+			if (w != null) { w.alpha = value; return; }
+			UIPanel p = GetComponent<UIPanel>();
+			if (p != null) p.alpha = value;
+		}
+	}
+
+	protected override void OnUpdate(float factor, bool isFinished) { value = Mathf.Lerp(from, to, factor); }
+}

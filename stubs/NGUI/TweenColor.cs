@@ -1,0 +1,17 @@
+// Stands in for NGUI's TweenColor: tweens the colour of the object's widget (UILabel, UISprite) from "from" to "to"
+// (see UITweener).
+using UnityEngine;
+
+public class TweenColor : UITweener
+{
+	public Color from = Color.white;
+	public Color to = Color.white;
+
+	public Color value
+	{
+		get { UIWidget w = GetComponent<UIWidget>(); return w != null ? w.color : Color.white; }
+		set { UIWidget w = GetComponent<UIWidget>(); if (w != null) w.color = value; }
+	}
+
+	protected override void OnUpdate(float factor, bool isFinished) { value = Color.Lerp(from, to, factor); }
+}
