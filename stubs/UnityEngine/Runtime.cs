@@ -348,6 +348,8 @@ namespace UnityEngine
 			loadedLevelName = "";
 			Errors.Clear();
 			Application.Reset();
+			AudioListener.volume = 1;
+			AudioListener.pause = false;
 		}
 
 		/// <summary>Loads a scene now: objects not kept by DontDestroyOnLoad go, the builder makes the new ones.</summary>
