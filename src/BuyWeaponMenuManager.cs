@@ -43,8 +43,8 @@ public class BuyWeaponMenuManager : IMenuManager
                     {
                         GameManager.GameState tempState = SingeltonBase<GameManager>.Instance.GetPreviousGameState();
                         // weaponNo is 1-based and indexes weaponsList as weaponNo - 1; numbers
-                        // above 8 make OK do nothing.
-                        if (weaponNo <=8)
+                        // above 9 make OK do nothing.
+                        if (weaponNo <=9)
                         {
                             // SubtractCash decides affordability; on failure the player is sent to
                             // the unlock-all-weapons offer instead.
@@ -63,10 +63,11 @@ public class BuyWeaponMenuManager : IMenuManager
                                 weaponBtn.transform.FindChild("dollar").GetComponent<UISprite>().enabled = false;
                                 setInAppValues();
 
-                                // Save happens before the LOADING state change; lastPlayedLevel is
-                                // set afterwards and is not part of this save.
+                                // Save happens before the LOADING state change (a buy in the store
+                                // returns to the store); lastPlayedLevel is set afterwards and is
+                                // not part of this save.
                                 UserPrefs.Save();
-                                SingeltonBase<GameManager>.Instance.ChangeState(GameManager.SoundState.BUTTONCLICKSOUND, GameManager.GameState.LOADING);
+                                SingeltonBase<GameManager>.Instance.ChangeState(GameManager.SoundState.BUTTONCLICKSOUND, tempState==GameManager.GameState.STORE?tempState:GameManager.GameState.LOADING);
                                 UserPrefs.lastPlayedLevel = UserPrefs.currentMissionNo;
                             }
 

@@ -6,6 +6,7 @@ using UnityEngine;
 public class GameCompleteMenuManager : IMenuManager {
 
 	void Start () {
+		sendReferenceToMenuManager();
 	}
 	
 	// Update is called once per frame

@@ -122,7 +122,7 @@ public class GameManager : SingeltonBase<GameManager>
     
     public delegate void StateHandler(GameState state); 
     public event StateHandler OnStateChange; 
-    bool gameLaunch = true;
+    static bool gameLaunch = true;
      
     void Start()
     {
@@ -139,8 +139,12 @@ public class GameManager : SingeltonBase<GameManager>
 
 			SingeltonBase<GAManager>.Instance.LogDesignEvent("GameLaunch:Splash");
 		}
+		// The package offers read by the package and cash screens.
+		selectionOfPackages();
 
-        ChangeState(GameState.MAINMENU);
+        // Back from a level this runs on the menus scene's copy, which SingeltonBase destroys; the state
+        // that counts is the kept instance's.
+        SingeltonBase<GameManager>.Instance.ChangeState(GameState.MAINMENU);
     }
 
     IEnumerator loadUserPrefs()

@@ -24,6 +24,9 @@ public class HudMenuManager : MonoBehaviour
 	public UILabel bulletCountLabel;
 	public UILabel enemyCountLabel;
 	public UILabel healthKitCountLabel;
+	public UILabel gernadeCountLabel;
+	// on the player's camera: throws along the aim
+	public GernadeThrow gernadeThrow;
 	public GameObject headShot;
 	public GameObject enemyInfo;
 	public UILabel enemyInfoLabel;
@@ -62,6 +65,7 @@ public class HudMenuManager : MonoBehaviour
 		// With auto fire the gun fires by itself, so the fire button is hidden (as Toggle does).
 		setFireButton(!playerData.autoFire);
 		healthKitCountLabel.text = playerData.getPlayerMedKits().ToString();
+		gernadeCountLabel.text = playerData.getPlayerGernades().ToString();
 		UpdateEnemyCountText();
 		// Mission 2 starts its zombies only after the gun swap step is done and saved (MiniMission.Start).
 		if(UserPrefs.currentMissionNo == 2 && !playerData.isGunSwape)
@@ -236,6 +240,21 @@ public class HudMenuManager : MonoBehaviour
 			SingeltonBase<PlayerDataController>.Instance.Save();
 			healthKitCountLabel.text = playerData.getPlayerMedKits().ToString();
 			fillHealth();
+		}
+	}
+
+	/// <summary>
+	/// The grenade button: spends one of the player's grenades and throws it.
+	/// </summary>
+	public void ThrowGernade()
+	{
+		PlayerData playerData = SingeltonBase<PlayerDataController>.Instance.playerData;
+		if(playerData.getPlayerGernades() > 0)
+		{
+			playerData.setPlayerGernades(-1);
+			SingeltonBase<PlayerDataController>.Instance.Save();
+			gernadeCountLabel.text = playerData.getPlayerGernades().ToString();
+			gernadeThrow.ThrowGernade();
 		}
 	}
 

@@ -108,7 +108,7 @@ public class LevelsMenuManager : IMenuManager {
                     // Item indices are 1-based over one combined range: weapons first, then health
                     // kits, then shields. With 5 weapons and 2 kits, 1-5 are weapons, 6-7 kits, 8
                     // and above shields.
-                    int itemIndex = MissionManager.mission[currentMission - 1].recommendedItems[UserPrefs.currentEnvironmentNo];
+                    int itemIndex = MissionManager.mission[currentMission - 1].recommendedItems[0];
 
 
                          
@@ -122,6 +122,10 @@ public class LevelsMenuManager : IMenuManager {
 							// ParameterValues must be filled before the state change.
 							ParameterValues = new List<object>();
                      		ParameterValues.Add(itemIndex);
+							// The buy popup also updates the weapon button and an in-app button; the
+							// list has no in-app button, so the tapped button stands for both.
+							ParameterValues.Add(btn);
+							ParameterValues.Add(btn);
                         	SingeltonBase<GameManager>.Instance.ChangeState(GameManager.SoundState.BUTTONCLICKSOUND, GameManager.GameState.BUYWEAPON); 
 
                         }

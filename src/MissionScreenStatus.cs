@@ -140,7 +140,7 @@ public class MissionScreenStatus : MonoBehaviour {
 			int missionNo = int.Parse(RecGun.transform.parent.parent.parent.name.Substring(7));
 			// Item numbers start at 1, so item 1 maps to itemsSprites[0]; an item number above 13
 			// would go past the end of the array.
-			RecGun.GetComponent<UISprite>().spriteName = itemsSprites[MissionManager.mission[missionNo-1].recommendedItems[UserPrefs.currentEnvironmentNo]-1];
+			RecGun.GetComponent<UISprite>().spriteName = itemsSprites[MissionManager.mission[missionNo-1].recommendedItems[0]-1];
 			RecGun.GetComponent<UISprite>().MakePixelPerfect();
 		}
 	}
@@ -208,7 +208,7 @@ public class MissionScreenStatus : MonoBehaviour {
 			// Price labels sit one level deeper than the background sprites, so the mission number
 			// is read from the great-grandparent here.
 			int missionNo = int.Parse(GunPrice.transform.parent.parent.parent.name.Substring(7));
-			int itemNumber =  MissionManager.mission[missionNo-1].recommendedItems[UserPrefs.currentEnvironmentNo];		
+			int itemNumber =  MissionManager.mission[missionNo-1].recommendedItems[0];		
 			
 			// Owned items hide their price and both cash holders; the holders may be missing, so
 			// each is checked for null.
@@ -233,7 +233,7 @@ public class MissionScreenStatus : MonoBehaviour {
 		GameObject[] GunBuyBtns = GameObject.FindGameObjectsWithTag("GunBuyBtn");	
 		foreach (GameObject gunBuyBtn in GunBuyBtns) {
 			int missionNo = int.Parse(gunBuyBtn.transform.parent.parent.parent.name.Substring(7));
-			int itemNumber =  MissionManager.mission[missionNo-1].recommendedItems[UserPrefs.currentEnvironmentNo];
+			int itemNumber =  MissionManager.mission[missionNo-1].recommendedItems[0];
 			
 			setItemButton(missionNo,itemNumber,gunBuyBtn);						
 		}

@@ -87,7 +87,7 @@ public class UserPrefs : MonoBehaviour {
 	
 	//Weapons 
 	public static int[] selectedWeapons = { 1 };
-	public static int[] unlockedWeapons = new int[7];
+	public static int[] unlockedWeapons = new int[9];
 	public static int unlockedWeaponsCount = 0;
 	public static int currentWeaponId = 0;
 	

@@ -6,6 +6,8 @@
 // through. A ray that meets a collider whose object or a parent has the game's EnemyController calls
 // EnemyController.getHit(hit, ProjectileDamage, ray) (not on a dead enemy; that call is in vp_GameCalls.cs); any other
 // collider with a vp_DamageHandler is damaged by ProjectileDamage. The Fired event tells listeners (a HUD, a test) of each shot.
+// The game counts each shot and each hit on an enemy (MissionManager.IncrimentTotalShots/Hits, for the mission's
+// accuracy), and its unlimited-ammo boost makes the reserve endless (both in vp_GameCalls.cs).
 using System;
 using UnityEngine;
 
@@ -46,6 +48,9 @@ public partial class vp_FPWeaponShooter : MonoBehaviour
 		if (Firing) TryFire();
 	}
 
+	// The game's unlimited-ammo boost (vp_GameCalls.cs): endless is set while it is on.
+	partial void EndlessReserve(ref bool endless);
+
 	/// <summary>The reserve of rounds left in the inventory (int.MaxValue without AmmoType or inventory).</summary>
 	public int ReserveCount
 	{
@@ -56,13 +61,26 @@ public partial class vp_FPWeaponShooter : MonoBehaviour
 		}
 	}
 
-	/// <summary>Fills the load from the reserve (what vp_FPWeaponReloader does when a reload ends).</summary>
+	/// <summary>Whether a reload may draw rounds: the reserve has some, or it is endless.</summary>
+	public bool CanRefill
+	{
+		get
+		{
+			bool endless = false;
+			EndlessReserve(ref endless);
+			return endless || ReserveCount > 0;
+		}
+	}
+
+	/// <summary>Fills the load from the reserve (what vp_FPWeaponReloader does when a reload ends); an endless reserve is not drawn on.</summary>
 	public void RefillAmmo()
 	{
 		int need = AmmoMaxCount - AmmoCount;
 		if (need <= 0) return;
+		bool endless = false;
+		EndlessReserve(ref endless);
 		vp_PlayerInventory inv = GetComponentInParent<vp_PlayerInventory>();
-		AmmoCount += AmmoType == null || inv == null ? need : inv.TryRemoveUnits(AmmoType, need);
+		AmmoCount += endless || AmmoType == null || inv == null ? need : inv.TryRemoveUnits(AmmoType, need);
 	}
 
 	/// <summary>Shoots once if the weapon is ready (rate, rounds, not reloading); returns whether it shot.</summary>
@@ -81,10 +99,14 @@ public partial class vp_FPWeaponShooter : MonoBehaviour
 		return true;
 	}
 
+	// The game counts the shot (vp_GameCalls.cs).
+	partial void ShotFired();
+
 	void Fire()
 	{
 		AmmoCount--;
 		ShotsFired++;
+		ShotFired();
 		m_NextShotTime = Time.time + ProjectileFiringRate;
 		LastShotHit = false;
 

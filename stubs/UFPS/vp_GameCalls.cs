@@ -1,6 +1,10 @@
 // Stands in for the places where this project's modified UFPS called the game: a shot on a zombie goes to
-// EnemyController.getHit, and a blow on the player to HealthManager.subtractHealth. They are kept in this file, apart
-// from the rest of the rig (partial methods): they need the game's EnemyController and HealthManager to build, and
+// EnemyController.getHit, a grenade's blast to EnemyController.getExplosionHit, and a blow on the player to
+// HealthManager.subtractHealth; shots and hits are counted for the mission (MissionManager), the boosts the player
+// bought act on the weapon (no reload: ModeController.isNoReloadBoost; unlimited ammo: PlayerData.isInfiniteBullets),
+// the HUD's fire button holds the fire (MenuManager.setAutoManualFire), the binocular zooms the camera
+// (UserPrefs.BinocolarZoomValue) and the mission starts with the gun in use (WeaponController.currentWeaponId). They
+// are kept in this file, apart from the rest of the rig (partial methods): they need the game's classes to build, and
 // without this file the rig builds and runs alone (a shot then only damages vp_DamageHandlers, a blow only the
 // handler's own health). The game's types appear only inside method bodies here.
 using UnityEngine;
@@ -12,7 +16,50 @@ public partial class vp_FPWeaponShooter
 		EnemyController enemy = hit.collider.GetComponentInParent<EnemyController>();
 		if (enemy == null) return;
 		handled = true;
-		if (!enemy.isDead) enemy.getHit(hit, ProjectileDamage, ray);
+		if (enemy.isDead) return;
+		MissionManager.IncrimentTotalHits();
+		enemy.getHit(hit, ProjectileDamage, ray);
+	}
+
+	partial void ShotFired()
+	{
+		MissionManager.IncrimentTotalShots();
+	}
+
+	partial void EndlessReserve(ref bool endless)
+	{
+		endless = SingeltonBase<PlayerDataController>.Instance.playerData.isInfiniteBullets;
+	}
+}
+
+public partial class vp_FPWeaponReloader
+{
+	partial void BoostDuration(ref float duration)
+	{
+		if (ModeController.isNoReloadBoost) duration = 0f;
+	}
+}
+
+public partial class vp_Explosion
+{
+	partial void HitEnemies(Collider[] colliders)
+	{
+		var hurt = new System.Collections.Generic.List<EnemyController>();
+		foreach (Collider col in colliders)
+		{
+			EnemyController enemy = col.GetComponentInParent<EnemyController>();
+			if (enemy == null || enemy.isDead || hurt.Contains(enemy)) continue;
+			hurt.Add(enemy);
+			enemy.getExplosionHit(Damage);
+		}
+	}
+}
+
+public partial class vp_UITouchButton
+{
+	partial void Pressed(bool pressed)
+	{
+		SingeltonBase<MenuManager>.Instance.setAutoManualFire(pressed);
 	}
 }
 
@@ -44,5 +91,21 @@ public partial class vp_FPPlayerDamageHandler
 		if (hm == null) return;
 		hm.health = CurrentHealth;
 		m_LastReported = CurrentHealth;
+	}
+}
+
+public partial class vp_FPCamera
+{
+	partial void BinocularFieldOfView(ref float fieldOfView)
+	{
+		if (UserPrefs.isBinocolarZoomEnabled) fieldOfView = UserPrefs.BinocolarZoomValue;
+	}
+}
+
+public partial class vp_FPWeaponHandler
+{
+	partial void StartWeapon(ref int index)
+	{
+		index = WeaponController.currentWeaponId;
 	}
 }

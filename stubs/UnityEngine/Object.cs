@@ -61,7 +61,11 @@ namespace UnityEngine
 				foreach (Component c in go.m_Components)
 					if (type.IsInstanceOfType(c) && !c.m_Destroyed) found.Add(c);
 			}
-			return found.ToArray();
+			// As in Unity, the array is of the type asked for, so "FindObjectsOfType(typeof(T)) as T[]" works.
+			if (!typeof(Object).IsAssignableFrom(type)) return found.ToArray();
+			Object[] typed = (Object[])Array.CreateInstance(type, found.Count);
+			found.CopyTo(typed);
+			return typed;
 		}
 		public static T[] FindObjectsOfType<T>() where T : Object { return FindObjectsOfType(typeof(T)).Cast<T>().ToArray(); }
 	}

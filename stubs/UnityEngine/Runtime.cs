@@ -338,6 +338,8 @@ namespace UnityEngine
 		public static void Reset()
 		{
 			Scene.building = 0;
+			// The old run's process has ended: its objects go without OnDisable/OnDestroy, which would act on the new run.
+			foreach (GameObject go in Scene.objects) { go.m_Destroyed = true; foreach (Component c in go.m_Components) c.m_Destroyed = true; }
 			Scene.Clear(false);
 			Scene.objects.Clear();
 			Scheduler.Clear();
