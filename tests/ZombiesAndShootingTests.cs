@@ -56,7 +56,7 @@ public class ZombiesAndShootingTests
 	static void KillAll()
 	{
 		foreach (EnemyController zombie in Alive())
-			while (!zombie.isDead)
+			for (int i = 0; i < 5 && !zombie.isDead; i++)
 			{
 				Aim(zombie, "Bones/Spine/Head");
 				Shoot();
@@ -213,9 +213,12 @@ public class ZombiesAndShootingTests
 	{
 		PlayMissionOne();
 		SendTheZombies();
-		Host.Wait(1);
-		// A kill releases the wave's next hidden zombie at once.
+		float sent = Time.time;
+		Host.Wait(0.3f);
+		// The wave lets out one zombie, the next 2 s later, or at once when the first is killed.
+		Assert.Single(Alive());
 		KillAll();
+		Assert.True(Time.time - sent < 2);
 		Assert.Single(Alive());
 		KillAll();
 		// A cleared wave starts the next, the last one with an alert, and it releases its zombies one every 2 s.
