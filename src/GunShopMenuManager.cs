@@ -1,80 +1,35 @@
 using UnityEngine;
-using System.Collections.Generic;
 
 /// <summary>
-/// Gun shop (WEAPONSCREEN state), reached from the main menu's play and buy-gun buttons: pick a
-/// weapon, buy a locked one through the buy popup, then play.
+/// Gun shop (WEAPONSCREEN state), reached from the main menu's play and buy-gun buttons: the store's
+/// weapon buttons, and play.
 /// </summary>
-public class GunShopMenuManager : IMenuManager
+public class GunShopMenuManager : StoreMenuManager
 {
-	// Unlock-all-weapons button; the buy popup reprices or hides it after a purchase.
-	public GameObject inAppBtn;
-
-	/// <summary>
-	/// Weapon number, weapon button and in-app button for the buy popup, which reads them through
-	/// getValues.
-	/// </summary>
-	public List<object> ParameterValues;
-
-	void Start()
-	{
-		sendReferenceToMenuManager();
-	}
-
-	private void sendReferenceToMenuManager()
+	protected override void sendReferenceToMenuManager()
 	{
 		SingeltonBase<MenuManager>.Instance.register(MenuManagerEnums.MenuManager.GunShopMenuManager, this.gameObject);
 	}
 
-	public override void onClickFunction(ButtonNames.ButtonName btnName, GameObject btn)
+	protected override GameManager.GameState screenState
 	{
-		if (SingeltonBase<GameManager>.Instance.GetCurrentGameState() == GameManager.GameState.WEAPONSCREEN)
-		{
-			switch (btnName)
-			{
-				case ButtonNames.ButtonName.BUYGUN:
-					// The weapon button's GameObject name is its weapon number.
-					int weaponNo = int.Parse(btn.transform.name);
-					if (!StoreMenuStatus.IsWeaponUnlocked(weaponNo) && !StoreMenuStatus.IsWeaponSelected(weaponNo))
-					{
-						ParameterValues = new List<object>();
-						ParameterValues.Add(weaponNo);
-						ParameterValues.Add(btn);
-						ParameterValues.Add(inAppBtn);
-						SingeltonBase<GameManager>.Instance.ChangeState(GameManager.SoundState.BUTTONCLICKSOUND, GameManager.GameState.BUYWEAPON);
-					}
-					else
-					{
-						UserPrefs.selectedWeapons[0] = weaponNo;
-						UserPrefs.Save();
-						gameObject.GetComponent<StoreMenuStatus>().SetStatusOfWeapons();
-					}
-					break;
-				case ButtonNames.ButtonName.PLAY:
-					// Weapon ids are 1-based; currentWeaponId and weaponsList are 0-based.
-					WeaponController.currentWeaponId = UserPrefs.selectedWeapons[0] - 1;
-					for (int i = 0; i < WeaponController.weaponsList.Length; i++)
-					{
-						WeaponController.weaponsList[i].Active = (i + 1 == UserPrefs.selectedWeapons[0]);
-					}
-					SingeltonBase<GameManager>.Instance.ChangeState(GameManager.SoundState.BUTTONCLICKSOUND, GameManager.GameState.LOADING);
-					UserPrefs.lastPlayedLevel = UserPrefs.currentMissionNo;
-					break;
-				case ButtonNames.ButtonName.INAPP:
-					SingeltonBase<GameManager>.Instance.ChangeState(GameManager.SoundState.BUTTONCLICKSOUND, GameManager.GameState.UNLOCKALLWEAPONS);
-					break;
-				case ButtonNames.ButtonName.ADDCASH:
-					SingeltonBase<GameManager>.Instance.ChangeState(GameManager.SoundState.BUTTONCLICKSOUND, GameManager.GameState.BANKSCREEN);
-					break;
-				case ButtonNames.ButtonName.BACK:
-					SingeltonBase<GameManager>.Instance.ChangeState(GameManager.SoundState.BUTTONCLICKSOUND, GameManager.GameState.MAINMENU);
-					break;
-			}
-		}
+		get { return GameManager.GameState.WEAPONSCREEN; }
 	}
 
-	public List<object> getValues()
+	public override void onClickFunction(ButtonNames.ButtonName btnName, GameObject btn)
 	{
-		return ParameterValues;
+		if (btnName == ButtonNames.ButtonName.PLAY && SingeltonBase<GameManager>.Instance.GetCurrentGameState() == GameManager.GameState.WEAPONSCREEN)
+		{
+			// Weapon ids are 1-based; currentWeaponId and weaponsList are 0-based.
+			WeaponController.currentWeaponId = UserPrefs.selectedWeapons[0] - 1;
+			for (int i = 0; i < WeaponController.weaponsList.Length; i++)
+			{
+				WeaponController.weaponsList[i].Active = (i + 1 == UserPrefs.selectedWeapons[0]);
+			}
+			SingeltonBase<GameManager>.Instance.ChangeState(GameManager.SoundState.BUTTONCLICKSOUND, GameManager.GameState.LOADING);
+			UserPrefs.lastPlayedLevel = UserPrefs.currentMissionNo;
+			return;
+		}
+		base.onClickFunction(btnName, btn);
 	}
 }

@@ -20,14 +20,20 @@ public class StoreMenuManager : IMenuManager
 		sendReferenceToMenuManager();
 	}
 
-	private void sendReferenceToMenuManager()
+	protected virtual void sendReferenceToMenuManager()
 	{
 		SingeltonBase<MenuManager>.Instance.register(MenuManagerEnums.MenuManager.StoreMenuManager, this.gameObject);
 	}
 
+	// The state whose screen this is: its buttons act only while it is current.
+	protected virtual GameManager.GameState screenState
+	{
+		get { return GameManager.GameState.STORE; }
+	}
+
 	public override void onClickFunction(ButtonNames.ButtonName btnName, GameObject btn)
 	{
-		if (SingeltonBase<GameManager>.Instance.GetCurrentGameState() == GameManager.GameState.STORE)
+		if (SingeltonBase<GameManager>.Instance.GetCurrentGameState() == screenState)
 		{
 			switch (btnName)
 			{
