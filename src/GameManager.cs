@@ -383,6 +383,7 @@ public class GameManager : SingeltonBase<GameManager>
 
             UserPrefs.isCoinsPurchsed = true;
             UserPrefs.isIgnoreAds = true;
+            UserPrefs.Save();
 
             if(package == "com.brilaro.zombies.rivalry.100gold")
             {

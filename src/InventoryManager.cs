@@ -163,7 +163,12 @@ public class InventoryManager : MonoBehaviour {
 		playerData.PlayerSheildValue = playerData.PlayerSheildLevel * playerData.MAX_SHIELD_VALUE;
 		SingeltonBase<PlayerDataController>.Instance.Save();
 		mainMManager.RefreshPlayerData();
-		sheildItem.refresh();
+		// Both armour tiles follow the new level and value.
+		SheildItem[] sheildItems = GetComponentsInChildren<SheildItem>();
+		for(int i=0;i<sheildItems.Length;i++)
+		{
+			sheildItems[i].refresh();
+		}
 	}
 
 	/// <summary>

@@ -709,6 +709,7 @@ public class MainMManager : IMenuManager {
 		// The amount is passed to setPlayerGold. The label then animates from its old value to
 		// whatever getPlayerGold returns.
 		SingeltonBase<PlayerDataController>.Instance.playerData.setPlayerGold(Constants.rewardedGoldAmount);
+		SingeltonBase<PlayerDataController>.Instance.Save();
 		RefreshPlayerData();
 	}
 	
@@ -736,6 +737,7 @@ public class MainMManager : IMenuManager {
 		SingeltonBase<PlayerDataController>.Instance.playerData.setPlayerCash(SingeltonBase<PlayerRankController>.Instance.rankData[SingeltonBase<PlayerDataController>.Instance.playerData.getPlayerRank()-1].Cash);
 		SingeltonBase<PlayerDataController>.Instance.playerData.setPlayerGold(SingeltonBase<PlayerRankController>.Instance.rankData[SingeltonBase<PlayerDataController>.Instance.playerData.getPlayerRank()-1].Gold);
 		SingeltonBase<PlayerDataController>.Instance.playerData.GunsList[0].totalBullets = SingeltonBase<PlayerDataController>.Instance.playerData.GunsList[0].totalBullets + SingeltonBase<PlayerRankController>.Instance.rankData[SingeltonBase<PlayerDataController>.Instance.playerData.getPlayerRank()-1].bullets;
+		SingeltonBase<PlayerDataController>.Instance.Save();
 		RefreshPlayerData();
 	}
 	

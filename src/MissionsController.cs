@@ -147,8 +147,8 @@ public class MissionsController : MonoBehaviour
     {
         int recommendedId = MissionManager.mission[UserPrefs.currentMissionNo - 1].recommendedItems[0];
         PlayerGunSerialized recommendedGun = SingeltonBase<PlayerDataController>.Instance.playerData.GunsList[recommendedId - 1];
-		// At level 5 nothing opens; only the buttons are refreshed.
-		if (recommendedGun.gunLevel != 5)
+		// An equipped gun at level 5 opens nothing; only the buttons are refreshed.
+		if (recommendedGun.gunLevel != 5 || recommendedGun.gunState != PlayerDataController.GUN_STATE.EQUIPED)
 		{
             if (recommendedGun.gunState == PlayerDataController.GUN_STATE.UNLOCKED)
             {

@@ -124,6 +124,7 @@ public class Toggle : MonoBehaviour
 		// Prefs are saved before SetSound, so the stored values and the applied mute state agree.
 		// The click sound is requested after muting or unmuting.
 		UserPrefs.Save ();                                                                  
+		SingeltonBase<PlayerDataController>.Instance.Save ();
 		SetSound ();
 		SingeltonBase<GameManager>.Instance.ChangeState (GameManager.SoundState.BUTTONCLICKSOUND);
 	}

@@ -129,6 +129,15 @@ public class WeaponShopManager : MonoBehaviour {
 
 		SingeltonBase<PlayerDataController>.Instance.Save();
 		mainMManager.RefreshPlayerData();
+		refreshGunTiles();
+	}
+
+	/// <summary>
+	/// The tiles show the saved gun states again. The equipped-guns popup's slot calls this too,
+	/// so the weapon screen behind it shows the swapped gun as equipped.
+	/// </summary>
+	public void refreshGunTiles()
+	{
 		for(int i=0;i<GunItemStats.gunsStateList.Count;i++)
 		{
 			if(GunItemStats.gunsStateList[i] != null)

@@ -418,9 +418,11 @@ namespace UnityEngine
 		/// <summary>Runs frames for this many seconds of real (unscaled) time.</summary>
 		public static void Wait(float seconds) { Frames(Mathf.Max(1, Mathf.CeilToInt(seconds / FrameTime - 0.001f))); }
 
-		/// <summary>The player's tap on an object: NGUI's camera sends it "OnClick".</summary>
+		/// <summary>The player's tap on an object: NGUI's camera sends it "OnClick". A disabled collider takes no touch.</summary>
 		public static void Tap(GameObject go)
 		{
+			Collider c = go.GetComponent<Collider>();
+			if (c != null && !c.enabled) return;
 			go.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
 			go.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
 			go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
