@@ -67,12 +67,18 @@ public partial class vp_FPPlayerDamageHandler
 {
 	float m_LastReported = float.NaN;
 
-	partial void ReportToGame(vp_DamageInfo info, ref bool reported)
+	// The game's player health: on this object, a parent, a child, or elsewhere in the scene.
+	HealthManager GameHealth()
 	{
-		// The game's player health: on this object, a parent, a child, or elsewhere in the scene.
 		HealthManager hm = GetComponentInParent<HealthManager>();
 		if (hm == null) hm = GetComponentInChildren<HealthManager>();
 		if (hm == null) hm = FindObjectOfType<HealthManager>();
+		return hm;
+	}
+
+	partial void ReportToGame(vp_DamageInfo info, ref bool reported)
+	{
+		HealthManager hm = GameHealth();
 		if (hm == null) return;
 		reported = true;
 		// A health the game set since the last blow (a health kit, a revive) counts from now on.
@@ -84,10 +90,7 @@ public partial class vp_FPPlayerDamageHandler
 
 	partial void RefillGame()
 	{
-		// The game's player health: on this object, a parent, a child, or elsewhere in the scene.
-		HealthManager hm = GetComponentInParent<HealthManager>();
-		if (hm == null) hm = GetComponentInChildren<HealthManager>();
-		if (hm == null) hm = FindObjectOfType<HealthManager>();
+		HealthManager hm = GameHealth();
 		if (hm == null) return;
 		hm.health = CurrentHealth;
 		m_LastReported = CurrentHealth;
