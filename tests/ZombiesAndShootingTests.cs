@@ -320,4 +320,21 @@ public class ZombiesAndShootingTests
 		Assert.Null(Host.Find("Hint"));
 		Assert.Empty(Host.Errors);
 	}
+
+	[Fact]
+	public void MissionTwoWaitsForTheGunSwapStepWhichIsSavedOnce()
+	{
+		PlayMissionOne(() => Save.lastCompletedLevel = 2);
+		Assert.Equal(2, UserPrefs.currentMissionNo);
+		Host.Wait(3);
+		Assert.Empty(Alive());
+
+		Run.Tap("GunSwapTutorial");
+		Assert.Null(Host.Find("GunSwapTutorial"));
+		WaitUntil(() => Alive().Length > 0, 5);
+
+		Run.Menus(Application.persistentDataPath);
+		Assert.True(Save.isGunSwape);
+		Assert.Empty(Host.Errors);
+	}
 }
