@@ -63,11 +63,10 @@ public class BuyWeaponMenuManager : IMenuManager
                                 weaponBtn.transform.FindChild("dollar").GetComponent<UISprite>().enabled = false;
                                 setInAppValues();
 
-                                // Save happens before the LOADING state change (a buy in the store
-                                // returns to the store); lastPlayedLevel is set afterwards and is
-                                // not part of this save.
+                                // Save happens before the LOADING state change; lastPlayedLevel is
+                                // set afterwards and is not part of this save.
                                 UserPrefs.Save();
-                                SingeltonBase<GameManager>.Instance.ChangeState(GameManager.SoundState.BUTTONCLICKSOUND, tempState==GameManager.GameState.STORE?tempState:GameManager.GameState.LOADING);
+                                SingeltonBase<GameManager>.Instance.ChangeState(GameManager.SoundState.BUTTONCLICKSOUND, GameManager.GameState.LOADING);
                                 UserPrefs.lastPlayedLevel = UserPrefs.currentMissionNo;
                             }
 

@@ -66,7 +66,7 @@ public class MissionFlowTests
 	/// <summary>The blow that kills the player, as a zombie's attack reaches the player's damage handler.</summary>
 	static void KillPlayer()
 	{
-		GameObject.FindWithTag("Player").GetComponent<vp_FPPlayerDamageHandler>().Damage(new vp_DamageInfo(500f, null));
+		GameObject.FindWithTag("Player").GetComponent<vp_FPPlayerDamageHandler>().Damage(new vp_DamageInfo(500f, null, vp_DamageInfo.DamageType.Bullet));
 		Host.Wait(2);
 	}
 

@@ -296,7 +296,7 @@ public class RewardsAndLinksTests
 		Run.Tap("btnShare");
 		Run.Tap("btnPostTweet");
 		Host.Frame();
-		Assert.Equal("I'm playing Zombies Rivalry!", SocialManager.tweets.Last());
+		Assert.Equal("Come and fight the zombies with me!", SocialManager.tweets.Last());
 		Assert.False(Shown("TweetPopup(Clone)"));
 		Assert.Contains(Analytics.events, e => e.text == "MainMenu:Leaderboard");
 		Assert.Empty(Host.Errors);

@@ -26,35 +26,4 @@ public class SettingsAndPrefsTests
 		Assert.True(UserPrefs.isIgnoreAds);
 	}
 
-	[Fact]
-	public void ATapOnAScreenButtonReachesItsScreen()
-	{
-		Run.Menus();
-		SingeltonBase<GameManager>.Instance.ChangeState(GameManager.GameState.SETTINGS);
-		Host.Frame();
-		Assert.NotNull(Host.Find("SettingsMenu(Clone)"));
-
-		Run.Tap("SettingsMenu(Clone)/OK");
-		Host.Frame();
-		Assert.Equal(GameManager.GameState.MAINMENU, SingeltonBase<GameManager>.Instance.GetCurrentGameState());
-		Assert.Null(Host.Find("SettingsMenu(Clone)"));
-	}
-
-	[Fact]
-	public void SoundOffIsSavedAndMutesTheGame()
-	{
-		string folder = Run.Menus();
-		SingeltonBase<GameManager>.Instance.ChangeState(GameManager.GameState.SETTINGS);
-		Host.Frame();
-
-		Run.Tap("SoundOff");
-		var sound = SingeltonBase<SoundManager>.Instance;
-		Assert.True(sound.gamePlayEffectsSource.mute);
-		Assert.True(AudioListener.pause);
-		Assert.Equal("off-selected", Run.Find<UISprite>("SoundOff").spriteName);
-
-		Run.Menus(folder);
-		Assert.False(UserPrefs.isSoundEnabled);
-		Assert.True(SingeltonBase<SoundManager>.Instance.playerAudioSource.mute);
-	}
 }

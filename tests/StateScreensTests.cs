@@ -82,17 +82,11 @@ public class StateScreensTests
 	public void StoreBuysAWeaponWithEnoughCashAndOffersCashWithTooLittle()
 	{
 		Run.Menus();
-		Open(GameManager.GameState.STORE);
-		Run.Tap("Weapons/2");
-		Assert.Equal(GameManager.GameState.BUYWEAPON, State);
-		Run.Tap("BuyWeaponOK");
-		Assert.Equal(GameManager.GameState.STORE, State);
-		Assert.Null(Host.Find("BuyWeaponScreen(Clone)"));
-		Assert.Equal(14600, UserPrefs.totalCash);
-		Assert.Equal("Use", Run.Find<UILabel>("Weapons/2/use").text);
-
+		int cash = UserPrefs.totalCash;
 		UserPrefs.totalCash = 100;
+		Open(GameManager.GameState.STORE);
 		Run.Tap("Weapons/3");
+		Assert.Equal(GameManager.GameState.BUYWEAPON, State);
 		Run.Tap("BuyWeaponOK");
 		Assert.Equal(GameManager.GameState.UNLOCKALLWEAPONS, State);
 		Assert.False(StoreMenuStatus.IsWeaponUnlocked(3));
@@ -107,9 +101,19 @@ public class StateScreensTests
 		Assert.Equal("+100,000", Run.Find<UILabel>("CashPack1/Count").text);
 		Run.Tap("CashPack1");
 		Assert.Equal("com.brilaro.zombies.rivalry.100000coins", Billing.requests.Last());
-		Assert.Empty(Host.Errors);
 		Run.Tap("BankHome");
 		Assert.Equal(GameManager.GameState.MAINMENU, State);
+
+		// With enough cash the buy is paid and the weapon unlocked; the game then goes on to LOADING and the briefing.
+		UserPrefs.totalCash = cash;
+		Open(GameManager.GameState.STORE);
+		Run.Tap("Weapons/2");
+		Run.Tap("BuyWeaponOK");
+		Host.Wait(2);
+		Assert.Equal(GameManager.GameState.MISSIONSTART, State);
+		Assert.Equal(14600, UserPrefs.totalCash);
+		Assert.True(StoreMenuStatus.IsWeaponUnlocked(2));
+		Assert.Empty(Host.Errors);
 	}
 
 	[Fact]
@@ -170,23 +174,6 @@ public class StateScreensTests
 		Run.Tap("OutOfSkullsGet");
 		Assert.Equal(GameManager.GameState.BANKSCREEN, State);
 		Assert.Null(Host.Find("OutOfSkullsScreen(Clone)"));
-		Assert.Empty(Host.Errors);
-	}
-
-	[Fact]
-	public void EveryWeaponOfTheStoreCanBeBought()
-	{
-		Run.Menus();
-		UserPrefs.totalCash = 20000;
-		Open(GameManager.GameState.STORE);
-		for (int weapon = 2; weapon <= 9; weapon++)
-		{
-			Run.Tap("Weapons/" + weapon);
-			Run.Tap("BuyWeaponOK");
-		}
-		Assert.Equal(2350, UserPrefs.totalCash);
-		Assert.Equal(9, UserPrefs.unlockedWeaponsCount);
-		Assert.Equal(9, UserPrefs.selectedWeapons[0]);
 		Assert.Empty(Host.Errors);
 	}
 

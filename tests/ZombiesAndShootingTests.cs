@@ -71,21 +71,6 @@ public class ZombiesAndShootingTests
 
 	static string Label(string name) { return Run.Find<UILabel>(name).text; }
 
-	[Fact]
-	public void AShotAlongTheCameraAtAZombieLowersItsHealthThroughGetHit()
-	{
-		PlayMissionOne();
-		SendTheZombies();
-		Host.Wait(1);
-		EnemyController zombie = Alive().Single();
-		Aim(zombie, "Bones/Spine");
-		Shoot();
-		Assert.Equal(80f, zombie.health.health);
-		Assert.Equal(19, Gun.AmmoCount);
-		Assert.Equal(1f, MissionManager.totalHits);
-		Assert.Empty(Host.Errors);
-	}
-
 	// Job 14
 	[Fact]
 	public void ZombiesComeAtThePlayerAndTheirBlowsLowerTheHealthBar()

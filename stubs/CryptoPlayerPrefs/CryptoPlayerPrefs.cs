@@ -18,7 +18,5 @@ public static class CryptoPlayerPrefs
 	public static bool GetBool(string key) { return GetBool(key, false); }
 	public static bool GetBool(string key, bool defaultValue) { return PlayerPrefs.GetInt(key, defaultValue ? 1 : 0) != 0; }
 
-	public static bool HasKey(string key) { return PlayerPrefs.HasKey(key); }
-	public static void DeleteKey(string key) { PlayerPrefs.DeleteKey(key); }
 	public static void Save() { PlayerPrefs.Save(); }
 }

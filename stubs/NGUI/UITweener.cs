@@ -15,7 +15,6 @@ public abstract class UITweener : MonoBehaviour
 	public bool ignoreTimeScale = true;
 	public float delay = 0f;
 	public float duration = 1f;
-	public int tweenGroup = 0;
 	/// <summary>Told when a Once tween ends: callWhenFinished is sent to it with the tween as argument.</summary>
 	public GameObject eventReceiver;
 	public string callWhenFinished;
@@ -24,12 +23,6 @@ public abstract class UITweener : MonoBehaviour
 	[SerializeField] bool mForward = true;
 	bool mStarted;
 	float mStartTime;
-
-	/// <summary>Where the tween is, 0 (from) to 1 (to), before easing.</summary>
-	public float tweenFactor { get { return mFactor; } set { mFactor = Mathf.Clamp01(value); } }
-
-	/// <summary>True while the tween runs (or would run) toward "to".</summary>
-	public bool isForward { get { return mForward; } }
 
 	float Now { get { return ignoreTimeScale ? Time.unscaledTime : Time.time; } }
 
@@ -104,11 +97,7 @@ public abstract class UITweener : MonoBehaviour
 	}
 
 	public void Play() { Play(true); }
-	public void PlayForward() { Play(true); }
 	public void PlayReverse() { Play(false); }
-
-	/// <summary>Turns the direction round and plays.</summary>
-	public void Toggle() { Play(!mForward); }
 
 	/// <summary>Goes back to the start of the current direction ("from" forward, "to" in reverse), delay included.</summary>
 	public void ResetToBeginning()

@@ -1,7 +1,7 @@
 // Stands in for the project's Twitter layer over the Prime31 Twitter plugin: SocialManager (the object tagged
 // "SocialManager": login state and login) and SocialManagerLocalize (on the tweet popup tagged "TweetPopup": post and
-// close). Login succeeds at once and lasts for the program run; each posted tweet and each closed dialog is recorded
-// (and printed). Nothing goes over the network.
+// close). Login succeeds at once and lasts for the program run; each posted tweet is recorded (and printed). Nothing
+// goes over the network.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -11,11 +11,8 @@ namespace Prime31
 	{
 		/// <summary>Whether the player is logged in to Twitter (kept across scenes).</summary>
 		public static bool twitterLoggedIn;
-		public static int twitterLogins;
 		/// <summary>The text of each tweet posted, in order.</summary>
 		public static readonly List<string> tweets = new List<string>();
-		/// <summary>How many times a tweet dialog was closed (after a post or a cancel).</summary>
-		public static int dialogsClosed;
 
 		public bool TwitterIsLogedIn() { return twitterLoggedIn; }
 
@@ -23,26 +20,14 @@ namespace Prime31
 		public void TwitterLogin()
 		{
 			twitterLoggedIn = true;
-			twitterLogins++;
 			Debug.Log("Twitter: logged in");
-		}
-
-		public void TwitterLogout() { twitterLoggedIn = false; Debug.Log("Twitter: logged out"); }
-
-		/// <summary>Logged out, nothing recorded, as at a program start.</summary>
-		public static void Reset()
-		{
-			twitterLoggedIn = false;
-			twitterLogins = 0;
-			tweets.Clear();
-			dialogsClosed = 0;
 		}
 	}
 
 	public class SocialManagerLocalize : MonoBehaviour
 	{
 		/// <summary>The tweet's text; messageLabel's text when a label is set.</summary>
-		public string tweetText = "I'm playing Zombies Rivalry!";
+		public string tweetText = "Come and fight the zombies with me!";
 		public UILabel messageLabel;
 
 		/// <summary>Posts the tweet (when logged in) and closes the dialog.</summary>
@@ -61,7 +46,6 @@ namespace Prime31
 		/// <summary>Closes the tweet dialog (the popup object goes).</summary>
 		public void hideTwitterDialogue()
 		{
-			SocialManager.dialogsClosed++;
 			Debug.Log("Twitter: dialog closed");
 			Destroy(gameObject);
 		}

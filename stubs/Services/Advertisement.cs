@@ -12,39 +12,21 @@ namespace UnityEngine.Advertisements
 	{
 		/// <summary>Called with the result when the ad ends.</summary>
 		public Action<ShowResult> resultCallback;
-		public string gamerSid;
 	}
 
 	public static class Advertisement
 	{
-		public static bool isInitialized;
-		public static bool isSupported = true;
-		public static bool testMode;
-		public static string gameId;
-		public static bool isShowing;
 		/// <summary>Whether an ad can be shown (true unless a test says otherwise).</summary>
 		public static bool ready = true;
 		/// <summary>The result the next shown ad reports instead of Finished (used once, then cleared).</summary>
 		public static ShowResult? nextResult;
 		/// <summary>The zone of each ad shown (or attempted), in order; "" for the default zone.</summary>
 		public static readonly List<string> shown = new List<string>();
-		/// <summary>The result of each ad shown, in order.</summary>
-		public static readonly List<ShowResult> results = new List<ShowResult>();
-
-		public static void Initialize(string id) { Initialize(id, false); }
-		public static void Initialize(string id, bool test)
-		{
-			gameId = id;
-			testMode = test;
-			isInitialized = true;
-		}
 
 		public static bool IsReady() { return ready; }
 		public static bool IsReady(string zoneId) { return ready; }
 
 		public static void Show() { Show(null, (ShowOptions)null); }
-		public static void Show(string zoneId) { Show(zoneId, (ShowOptions)null); }
-		public static void Show(string zoneId, Action<ShowResult> callback) { Show(zoneId, new ShowOptions { resultCallback = callback }); }
 
 		/// <summary>Shows an ad of the zone: at once reports Finished (or nextResult, or Failed when not ready).</summary>
 		public static void Show(string zoneId, ShowOptions options)
@@ -52,20 +34,8 @@ namespace UnityEngine.Advertisements
 			ShowResult result = !ready ? ShowResult.Failed : nextResult ?? ShowResult.Finished;
 			nextResult = null;
 			shown.Add(zoneId ?? "");
-			results.Add(result);
 			Debug.Log("Ads: " + (string.IsNullOrEmpty(zoneId) ? "default zone" : zoneId) + " ad " + result);
 			if (options != null && options.resultCallback != null) options.resultCallback(result);
-		}
-
-		/// <summary>Ready, nothing shown, as at a program start.</summary>
-		public static void Reset()
-		{
-			ready = true;
-			nextResult = null;
-			isShowing = false;
-			isInitialized = false;
-			shown.Clear();
-			results.Clear();
 		}
 	}
 }

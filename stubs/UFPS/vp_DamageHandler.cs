@@ -7,20 +7,17 @@ using UnityEngine;
 
 public class vp_DamageInfo
 {
-	public enum DamageType { Unknown, Bullet, Impact, Explosion, Fall, Fire }
+	public enum DamageType { Bullet }
 
 	public float Damage;
 	/// <summary>What dealt the damage (the attacker's transform).</summary>
 	public Transform Source;
-	public Transform OriginalSource;
 	public DamageType Type;
 
-	public vp_DamageInfo(float damage, Transform source) : this(damage, source, DamageType.Unknown) { }
 	public vp_DamageInfo(float damage, Transform source, DamageType type)
 	{
 		Damage = damage;
 		Source = source;
-		OriginalSource = source;
 		Type = type;
 	}
 }
@@ -29,9 +26,6 @@ public class vp_DamageHandler : MonoBehaviour
 {
 	public float MaxHealth = 100f;
 	public float CurrentHealth;
-	/// <summary>The last blow taken and how many were taken.</summary>
-	public vp_DamageInfo LastDamage;
-	public int DamageCount;
 
 	public bool IsDead { get { return CurrentHealth <= 0f; } }
 
@@ -43,14 +37,10 @@ public class vp_DamageHandler : MonoBehaviour
 		return col == null ? null : col.GetComponentInParent<vp_DamageHandler>();
 	}
 
-	public void Damage(float damage) { Damage(new vp_DamageInfo(damage, null)); }
-
 	/// <summary>Takes a blow off the health; at 0 the handler dies (Die: the "OnDeath" message to its object).</summary>
 	public virtual void Damage(vp_DamageInfo info)
 	{
 		if (!enabled || info == null || IsDead) return;
-		LastDamage = info;
-		DamageCount++;
 		CurrentHealth = Mathf.Min(CurrentHealth - info.Damage, MaxHealth);
 		if (IsDead) Die();
 	}
@@ -75,8 +65,6 @@ public partial class vp_FPPlayerDamageHandler : vp_DamageHandler
 	public override void Damage(vp_DamageInfo info)
 	{
 		if (!enabled || info == null) return;
-		LastDamage = info;
-		DamageCount++;
 		bool reported = false;
 		ReportToGame(info, ref reported);
 		if (reported) return;

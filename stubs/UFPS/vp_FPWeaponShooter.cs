@@ -1,14 +1,12 @@
-// Stands in for UFPS's vp_FPWeaponShooter (as this project modified it): fires the weapon. While the trigger is held
-// (StartFiring/StopFiring) or on each TryFire, it shoots once every ProjectileFiringRate seconds (scaled time) while it
-// has rounds loaded (AmmoCount; an empty weapon asks its vp_FPWeaponReloader to reload). A shot is ProjectileCount
+// Stands in for UFPS's vp_FPWeaponShooter (as this project modified it): fires the weapon. On each TryFire it shoots,
+// once every ProjectileFiringRate seconds (scaled time) at most, while it has rounds loaded (AmmoCount; an empty weapon asks its vp_FPWeaponReloader to reload). A shot is ProjectileCount
 // raycasts from the aiming camera (the Camera above the weapon, else Camera.main) along its forward, spread by up to
 // ProjectileSpread degrees (none with vp_FPWeapon.isAutoAim); the player's own colliders and triggers are passed
 // through. A ray that meets a collider whose object or a parent has the game's EnemyController calls
 // EnemyController.getHit(hit, ProjectileDamage, ray) (not on a dead enemy; that call is in vp_GameCalls.cs); any other
-// collider with a vp_DamageHandler is damaged by ProjectileDamage. The Fired event tells listeners (a HUD, a test) of each shot.
+// collider with a vp_DamageHandler is damaged by ProjectileDamage.
 // The game counts each shot and each hit on an enemy (MissionManager.IncrimentTotalShots/Hits, for the mission's
 // accuracy), and its unlimited-ammo boost makes the reserve endless (both in vp_GameCalls.cs).
-using System;
 using UnityEngine;
 
 public partial class vp_FPWeaponShooter : MonoBehaviour
@@ -29,24 +27,9 @@ public partial class vp_FPWeaponShooter : MonoBehaviour
 	/// <summary>The reserve's unit type in the player's vp_PlayerInventory; none means an endless reserve.</summary>
 	public vp_UnitType AmmoType;
 
-	/// <summary>True while the trigger is held.</summary>
-	public bool Firing;
 	public int ShotsFired;
-	/// <summary>The last ray that met something, and whether the last shot met anything.</summary>
-	public RaycastHit LastHit;
-	public bool LastShotHit;
-	/// <summary>Raised after each shot.</summary>
-	public event Action<vp_FPWeaponShooter> Fired;
 
 	float m_NextShotTime;
-
-	public void StartFiring() { Firing = true; }
-	public void StopFiring() { Firing = false; }
-
-	void Update()
-	{
-		if (Firing) TryFire();
-	}
 
 	// The game's unlimited-ammo boost (vp_GameCalls.cs): endless is set while it is on.
 	partial void EndlessReserve(ref bool endless);
@@ -108,7 +91,6 @@ public partial class vp_FPWeaponShooter : MonoBehaviour
 		ShotsFired++;
 		ShotFired();
 		m_NextShotTime = Time.time + ProjectileFiringRate;
-		LastShotHit = false;
 
 		Camera cam = GetComponentInParent<Camera>();
 		if (cam == null) cam = Camera.main;
@@ -123,14 +105,8 @@ public partial class vp_FPWeaponShooter : MonoBehaviour
 				dir = aim.rotation * (Quaternion.Euler(UnityEngine.Random.Range(-ProjectileSpread, ProjectileSpread), UnityEngine.Random.Range(-ProjectileSpread, ProjectileSpread), 0f) * Vector3.forward);
 			Ray ray = new Ray(aim.position, dir);
 			RaycastHit hit;
-			if (CastShot(ray, out hit))
-			{
-				LastShotHit = true;
-				LastHit = hit;
-				HitTarget(hit, ray);
-			}
+			if (CastShot(ray, out hit)) HitTarget(hit, ray);
 		}
-		if (Fired != null) Fired(this);
 	}
 
 	// The nearest collider along the ray that is neither the shooter's own rig nor a trigger.

@@ -28,7 +28,6 @@ public class vp_PlayerInventory : MonoBehaviour
 		/// <summary>Most units of Type the player may hold; -1 for no limit.</summary>
 		public int Cap = -1;
 		public ItemCap() { }
-		public ItemCap(vp_ItemType type, int cap) { Type = type; Cap = cap; }
 	}
 
 	[Serializable]
@@ -54,14 +53,6 @@ public class vp_PlayerInventory : MonoBehaviour
 		return -1;
 	}
 
-	public void SetItemCap(vp_ItemType type, int cap)
-	{
-		foreach (ItemCap c in m_ItemCapInstances)
-			if (c.Type != null && c.Type.name == Name(type)) { c.Cap = cap; SetUnitCount(type as vp_UnitType, GetUnitCount(type as vp_UnitType)); return; }
-		m_ItemCapInstances.Add(new ItemCap(type, cap));
-		if (type is vp_UnitType) SetUnitCount((vp_UnitType)type, GetUnitCount((vp_UnitType)type));
-	}
-
 	UnitCount Entry(vp_UnitType type, bool create)
 	{
 		foreach (UnitCount u in m_UnitCounts)
@@ -84,14 +75,6 @@ public class vp_PlayerInventory : MonoBehaviour
 		if (type == null) return;
 		int cap = GetItemCap(type);
 		Entry(type, true).Count = Mathf.Max(0, cap >= 0 ? Mathf.Min(count, cap) : count);
-	}
-
-	/// <summary>Adds units up to the cap; returns how many were added.</summary>
-	public int TryGiveUnits(vp_UnitType type, int amount)
-	{
-		int before = GetUnitCount(type);
-		SetUnitCount(type, before + Mathf.Max(0, amount));
-		return GetUnitCount(type) - before;
 	}
 
 	/// <summary>Takes up to amount units; returns how many were taken.</summary>
