@@ -342,6 +342,7 @@ public class MainMManager : IMenuManager {
 			UserPrefs.currentMissionNo = levelNo;			
 			UserPrefs.lastMissionSelected[UserPrefs.currentEnvironmentNo] = UserPrefs.currentMissionNo;
 			UserPrefs.Save();
+			setStats();
 			switchToMissionScreen(SCREEN_NAMES.MISSIONS.GetHashCode());
 		}	
 	}

@@ -125,6 +125,17 @@ public class ShopTests
 		Assert.Empty(Host.Errors);
 	}
 
+	[Fact]
+	public void TheBriefingShowsTheTargetsAndCashOfTheMissionItOpensFor()
+	{
+		// Mission 5: kill 2, earn 5000; the menu started on mission 1's.
+		Save(d => { Done(d); d.lastCompletedLevel = 5; });
+		TapAndWait("BossMission");
+		Assert.Equal("Kill  2  GREEN_ZOMBIE_5", Text("Target1"));
+		Assert.Equal("EARN 5000 CASH", Text("EarnCash"));
+		Assert.Empty(Host.Errors);
+	}
+
 	// Job 4
 	[Fact]
 	public void OnTheWeaponScreenAGunIsBoughtForGoldAndTheSaveKeepsIt()
@@ -418,4 +429,5 @@ public class ShopTests
 		Assert.True(Shown("BankScreen(Clone)"));
 		Assert.Empty(Host.Errors);
 	}
+
 }
