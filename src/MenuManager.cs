@@ -201,7 +201,7 @@ public class MenuManager : SingeltonBase<MenuManager>
 				break;
 
             case GameManager.GameState.BUYWEAPON:
-				Destroy(screen);
+				destroyScreen(GameManager.GameState.BUYWEAPON);
 				SingeltonBase<GameManager>.Instance.ChangeState(GameManager.SoundState.BUTTONCLICKSOUND);
 				// The popup state is dropped by restoring the previous state directly, so no
 				// screen switch runs for the state underneath.

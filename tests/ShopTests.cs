@@ -430,4 +430,17 @@ public class ShopTests
 		Assert.Empty(Host.Errors);
 	}
 
+	[Fact]
+	public void AfterBackOnTheGunShopsBuyPopupTheNextGunOpensItAgain()
+	{
+		Open(Run.Menus());
+		Run.Tap("GunShop");
+		Run.Tap("Weapons/2");
+		Host.PressKey(KeyCode.Escape);
+		Host.Frame();
+		Assert.False(Shown("BuyWeaponScreen(Clone)"));
+		Run.Tap("Weapons/3");
+		Assert.True(Shown("BuyWeaponScreen(Clone)"));
+		Assert.Empty(Host.Errors);
+	}
 }
