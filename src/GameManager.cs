@@ -268,6 +268,20 @@ public class GameManager : SingeltonBase<GameManager>
 
     public void SubmitAchievement()
     {
+        // Each social flag set is its achievement done; Play Games signs in as LeaderBoardManager does.
+        GooglePlayGames.PlayGamesPlatform.Activate();
+        Social.localUser.Authenticate((bool success) =>
+        {
+            if (!success) return;
+            if (UserPrefs.isFbFan) Social.ReportProgress("YOUR_FB_FAN_ACHIEVEMENT_ID", 100.0, AchievementPosted);
+            if (UserPrefs.isTwitterAnnouncer) Social.ReportProgress("YOUR_TWITTER_ANNOUNCER_ACHIEVEMENT_ID", 100.0, AchievementPosted);
+            if (UserPrefs.isRatesUS) Social.ReportProgress("YOUR_RATE_US_ACHIEVEMENT_ID", 100.0, AchievementPosted);
+        });
+    }
+
+    void AchievementPosted(bool success)
+    {
+        Debug.Log(success ? "Achievement Post Success" : "Unable to post achievement");
     }
 
    // Add coins

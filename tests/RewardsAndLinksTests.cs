@@ -7,6 +7,7 @@ using GooglePlayGames;
 using Prime31;
 using UnityEngine;
 using UnityEngine.Advertisements;
+using UnityEngine.SocialPlatforms;
 using Xunit;
 
 public class RewardsAndLinksTests
@@ -272,14 +273,6 @@ public class RewardsAndLinksTests
 	public void LinksOpenTheirPagesAndTheLeaderboardAndTwitterShareGoThroughTheirServices()
 	{
 		Run.Menus(SaveWithTutorialDone());
-		Run.Tap("Facebook");
-		Run.Tap("Twitter");
-		Run.Tap("MoreGames");
-		Assert.Equal(new[] { "http://www.facebook.com/100000000000000", "http://www.twitter.com/Brilaro", "market://search?q=brilaro" }, Application.OpenedURLs);
-		// The social achievements' flags.
-		Assert.True(UserPrefs.isFbFan);
-		Assert.True(UserPrefs.isTwitterAnnouncer);
-
 		// The first tap signs in and then shows the board with the experience as the score.
 		Data.setPlayerExperiencePoints(420);
 		Run.Tap("Leaderboard");
@@ -288,6 +281,14 @@ public class RewardsAndLinksTests
 		Assert.Equal(new[] { "YOUR_LEADERBOARD_ID" }, PlayGamesPlatform.Instance.leaderboardsShown);
 		Run.Tap("Leaderboard");
 		Assert.Equal(2, PlayGamesPlatform.Instance.leaderboardsShown.Count);
+
+		Run.Tap("Facebook");
+		Run.Tap("Twitter");
+		Run.Tap("MoreGames");
+		Assert.Equal(new[] { "http://www.facebook.com/100000000000000", "http://www.twitter.com/Brilaro", "market://search?q=brilaro" }, Application.OpenedURLs);
+		// The social achievements' flags.
+		Assert.True(UserPrefs.isFbFan);
+		Assert.True(UserPrefs.isTwitterAnnouncer);
 
 		// Share logs in to Twitter first; the next tap opens the tweet popup.
 		Run.Tap("btnShare");
@@ -299,6 +300,17 @@ public class RewardsAndLinksTests
 		Assert.Equal("I'm playing Zombies Rivalry!", SocialManager.tweets.Last());
 		Assert.False(Shown("TweetPopup(Clone)"));
 		Assert.Contains(Analytics.events, e => e.text == "MainMenu:Leaderboard");
+		Assert.Empty(Host.Errors);
+	}
+
+	[Fact]
+	public void FacebookAndTwitterReportTheirAchievementsToPlayGames()
+	{
+		Run.Menus(SaveWithTutorialDone());
+		Run.Tap("Facebook");
+		Assert.Equal(new SocialReport("YOUR_FB_FAN_ACHIEVEMENT_ID", 100), PlayGamesPlatform.Instance.achievements.Single());
+		Run.Tap("Twitter");
+		Assert.Equal(new SocialReport("YOUR_TWITTER_ANNOUNCER_ACHIEVEMENT_ID", 100), PlayGamesPlatform.Instance.achievements.Last());
 		Assert.Empty(Host.Errors);
 	}
 

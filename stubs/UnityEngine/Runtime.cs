@@ -350,6 +350,7 @@ namespace UnityEngine
 			loadedLevelName = "";
 			Errors.Clear();
 			Application.Reset();
+			Social.Reset();
 			AudioListener.volume = 1;
 			AudioListener.pause = false;
 		}
