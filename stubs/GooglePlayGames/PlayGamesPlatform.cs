@@ -1,6 +1,6 @@
 // Stands in for the Google Play Games plugin (GooglePlayGames.PlayGamesPlatform): a Unity Social platform whose local
-// player signs in at once. Activate makes it Social.Active; scores, achievement progress, the leaderboard and
-// achievement screens asked for and the sign-ins are recorded (and printed); nothing is opened.
+// player signs in at once. Activate makes it Social.Active; scores, achievement progress and the leaderboard screens
+// asked for are recorded (and printed); nothing is opened.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -20,40 +20,26 @@ namespace GooglePlayGames
 		public readonly List<SocialReport> achievements = new List<SocialReport>();
 		/// <summary>The leaderboard id of each leaderboard screen asked for ("" for all boards).</summary>
 		public readonly List<string> leaderboardsShown = new List<string>();
-		public int achievementsUIShown, signIns, activations;
 
 		public static PlayGamesPlatform Instance { get { if (s_Instance == null) s_Instance = new PlayGamesPlatform(); return s_Instance; } }
 
 		/// <summary>Makes Play Games the platform of Social.localUser, Social.ReportScore and the rest.</summary>
 		public static PlayGamesPlatform Activate()
 		{
-			Instance.activations++;
 			Social.Active = Instance;
 			return Instance;
 		}
 
-		/// <summary>Forgets the instance (nobody signed in, nothing recorded), as at a program start.</summary>
-		public static void Reset()
-		{
-			if (s_Instance != null && Social.Active == s_Instance) Social.Reset();
-			s_Instance = null;
-		}
-
 		public ILocalUser localUser { get { return m_User; } }
-
-		public bool IsAuthenticated() { return m_User.authenticated; }
 
 		public void Authenticate(ILocalUser user, Action<bool> callback)
 		{
 			LocalUser u = user as LocalUser;
 			bool ok = u == null || u.signInSucceeds;
 			if (u != null) u.SetAuthenticated(ok);
-			if (ok) signIns++;
 			Debug.Log("Play Games: " + user.userName + (ok ? " signed in" : " failed to sign in"));
 			if (callback != null) callback(ok);
 		}
-
-		public void Authenticate(Action<bool> callback) { Authenticate(m_User, callback); }
 
 		/// <summary>The signed-in player's access token; empty when nobody is signed in.</summary>
 		public string GetToken() { return m_User.authenticated ? "local-play-games-token" : ""; }
@@ -73,9 +59,6 @@ namespace GooglePlayGames
 			Debug.Log("Play Games: achievement " + achievementID + " " + progress + "%" + (ok ? "" : " not reported (not signed in)"));
 			if (callback != null) callback(ok);
 		}
-
-		public void ShowAchievementsUI() { achievementsUIShown++; Debug.Log("Play Games: achievements screen"); }
-		public void ShowLeaderboardUI() { ShowLeaderboardUI(""); }
 
 		/// <summary>Records that the leaderboard screen of this id was asked for.</summary>
 		public void ShowLeaderboardUI(string leaderboardId)

@@ -1,7 +1,6 @@
 // Stand-in for the Unity engine's Social API (UnityEngine.Social and UnityEngine.SocialPlatforms): the active platform,
-// by default a local one whose local player signs in at once; scores, achievement progress and the leaderboard and
-// achievement screens are recorded (and printed), nothing is opened. A store's platform (Google Play Games) can be made
-// the active one.
+// by default a local one whose local player signs in at once; scores and achievement progress are recorded (and
+// printed). A store's platform (Google Play Games) can be made the active one.
 using System;
 using System.Collections.Generic;
 using UnityEngine.SocialPlatforms;
@@ -29,8 +28,6 @@ namespace UnityEngine.SocialPlatforms
 		void Authenticate(ILocalUser user, Action<bool> callback);
 		void ReportScore(long score, string board, Action<bool> callback);
 		void ReportProgress(string achievementID, double progress, Action<bool> callback);
-		void ShowAchievementsUI();
-		void ShowLeaderboardUI();
 	}
 
 	/// <summary>A score or achievement progress a platform was given.</summary>
@@ -50,7 +47,6 @@ namespace UnityEngine.SocialPlatforms
 		public readonly List<SocialReport> scores = new List<SocialReport>();
 		/// <summary>Each Social.ReportProgress (achievement id, percent), in order.</summary>
 		public readonly List<SocialReport> achievements = new List<SocialReport>();
-		public int achievementsUIShown, leaderboardUIShown;
 
 		public ILocalUser localUser { get { return m_User; } }
 
@@ -78,9 +74,6 @@ namespace UnityEngine.SocialPlatforms
 			Debug.Log("Social: achievement " + achievementID + " " + progress + "%" + (ok ? "" : " not reported (not signed in)"));
 			if (callback != null) callback(ok);
 		}
-
-		public void ShowAchievementsUI() { achievementsUIShown++; Debug.Log("Social: achievements screen"); }
-		public void ShowLeaderboardUI() { leaderboardUIShown++; Debug.Log("Social: leaderboard screen"); }
 	}
 }
 
@@ -102,7 +95,6 @@ namespace UnityEngine.SocialPlatforms.Impl
 		public bool underage { get { return false; } }
 		public bool authenticated { get { return m_Authenticated; } }
 		public void SetAuthenticated(bool value) { m_Authenticated = value; }
-		public void SetUserName(string name) { m_UserName = name; }
 
 		public void Authenticate(Action<bool> callback) { Social.Active.Authenticate(this, callback); }
 	}
@@ -124,8 +116,6 @@ namespace UnityEngine
 		public static ILocalUser localUser { get { return Active.localUser; } }
 		public static void ReportScore(long score, string board, Action<bool> callback) { Active.ReportScore(score, board, callback); }
 		public static void ReportProgress(string achievementID, double progress, Action<bool> callback) { Active.ReportProgress(achievementID, progress, callback); }
-		public static void ShowAchievementsUI() { Active.ShowAchievementsUI(); }
-		public static void ShowLeaderboardUI() { Active.ShowLeaderboardUI(); }
 
 		/// <summary>Back to a fresh Local platform (nobody signed in, nothing recorded), as at a program start.</summary>
 		public static void Reset() { s_Active = null; }
