@@ -52,6 +52,8 @@ public class HudMenuManager : MonoBehaviour
 
 	HealthManager healthManager;
 	GameObject player;
+	// a physics step has run with the revive flag set (FixedUpdate)
+	bool isReviveStepDone;
 
 	void Awake()
 	{
@@ -81,8 +83,23 @@ public class HudMenuManager : MonoBehaviour
 		SingeltonBase<MenuManager>.Instance.register(MenuManagerEnums.MenuManager.HudMenuManager, this.gameObject);
 	}
 
+	/// <summary>
+	/// A revive kills the zombies active at the death in the physics step after it (EnemyController.FixedUpdate).
+	/// The flag is cleared in the Update after that step, before the next wave, released 0.1 s after the last
+	/// death, comes out: that wave is fought.
+	/// </summary>
+	void FixedUpdate()
+	{
+		isReviveStepDone = MissionEndMenuManager.isRevivePlayer;
+	}
+
 	void Update()
 	{
+		if(isReviveStepDone)
+		{
+			MissionEndMenuManager.isRevivePlayer = false;
+			isReviveStepDone = false;
+		}
 		if(player == null)
 		{
 			player = GameObject.FindGameObjectWithTag("Player");
@@ -281,13 +298,11 @@ public class HudMenuManager : MonoBehaviour
 	/// <summary>
 	/// Called when a revive closes the mission end menu, for gold or for a video
 	/// (MissionEndMenuManager.waitToHideSubScreen). The video path never calls Revive, so the player is
-	/// revived here. By now the zombies that were active have died of the revive (EnemyController), so the
-	/// revive flag is cleared before it kills the ones still to come.
+	/// revived here. The revive flag was cleared a physics step after the revive (FixedUpdate).
 	/// </summary>
 	public void showHUD()
 	{
 		Revive();
-		MissionEndMenuManager.isRevivePlayer = false;
 		missionEndMenu.SetActive(false);
 		hud.SetActive(true);
 		enablePlayerControles();

@@ -183,6 +183,19 @@ public class MissionFlowTests
 	}
 
 	[Fact]
+	public void AVideoReviveKillsTheZombiesOutAndTheNextWaveMustStillBeFought()
+	{
+		Play(Save(4), "MediumMission");
+		StartPlay();
+		WaitFor(GameManager.GameState.REVIVE, 60);
+		Run.Tap("WatchVideo");
+		Host.Wait(3);
+		Assert.Equal(GameManager.GameState.GAMEPLAY, State);
+		Assert.Equal("2/4", Text("EnemyCount"));
+		Assert.Equal(2, System.Array.FindAll(Object.FindObjectsOfType<EnemyController>(), e => !e.isDead).Length);
+	}
+
+	[Fact]
 	public void PauseStopsTimeAndResumeSettingsAndAbortWork()
 	{
 		string folder = Save(4);
