@@ -154,6 +154,22 @@ public class ZombiesAndShootingTests
 	}
 
 	[Fact]
+	public void TheSavedAmmoIsTheMissionsReserveAndTheRoundsFiredAreGoneFromItAfterAnAbort()
+	{
+		PlayMissionOne(() => Save.GunsList[0].totalBullets = 240);
+		Assert.Equal("20/240", Label("BulletCount"));
+		Program.Command("fire");
+		Host.Wait(0.5f);
+		Program.Command("release");
+		Assert.Equal("16/240", Label("BulletCount"));
+
+		Run.Tap("PauseButton");
+		Run.Tap("Abort");
+		Run.Menus(Application.persistentDataPath);
+		Assert.Equal(236, Save.GunsList[0].totalBullets);
+	}
+
+	[Fact]
 	public void TheGunLastSelectedIsTheOneThatFires()
 	{
 		PlayMissionOne(() => { Save.GunsList[2].gunState = PlayerDataController.GUN_STATE.EQUIPED; Save.lastSelectedGun = 3; });

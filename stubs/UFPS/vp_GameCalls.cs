@@ -2,11 +2,13 @@
 // EnemyController.getHit, a grenade's blast to EnemyController.getExplosionHit, and a blow on the player to
 // HealthManager.subtractHealth; shots and hits are counted for the mission (MissionManager), the boosts the player
 // bought act on the weapon (no reload: ModeController.isNoReloadBoost; unlimited ammo: PlayerData.isInfiniteBullets),
-// the HUD's fire button holds the fire (MenuManager.setAutoManualFire), the binocular zooms the camera
-// (UserPrefs.BinocolarZoomValue) and the mission starts with the gun in use (WeaponController.currentWeaponId). They
-// are kept in this file, apart from the rest of the rig (partial methods): they need the game's classes to build, and
-// without this file the rig builds and runs alone (a shot then only damages vp_DamageHandlers, a blow only the
-// handler's own health). The game's types appear only inside method bodies here.
+// each gun's ammo reserve ("Bullet" + id) starts from the save (PlayerData.GunsList[id - 1].totalBullets), from which
+// each round fired comes off, saved with the mission's results, the HUD's fire button holds the fire
+// (MenuManager.setAutoManualFire), the binocular zooms the camera (UserPrefs.BinocolarZoomValue) and the mission starts
+// with the gun in use (WeaponController.currentWeaponId). They are kept in this file, apart from the rest of the rig
+// (partial methods): they need the game's classes to build, and without this file the rig builds and runs alone (a shot
+// then only damages vp_DamageHandlers, a blow only the handler's own health). The game's types appear only inside
+// method bodies here.
 using UnityEngine;
 
 public partial class vp_FPWeaponShooter
@@ -24,11 +26,25 @@ public partial class vp_FPWeaponShooter
 	partial void ShotFired()
 	{
 		MissionManager.IncrimentTotalShots();
+		bool endless = false;
+		EndlessReserve(ref endless);
+		if (endless || AmmoType == null) return;
+		PlayerGunSerialized gun = SingeltonBase<PlayerDataController>.Instance.playerData.GunsList[int.Parse(AmmoType.name.Substring("Bullet".Length)) - 1];
+		gun.totalBullets = Mathf.Max(0, gun.totalBullets - 1);
 	}
 
 	partial void EndlessReserve(ref bool endless)
 	{
 		endless = SingeltonBase<PlayerDataController>.Instance.playerData.isInfiniteBullets;
+	}
+}
+
+public partial class vp_PlayerInventory
+{
+	partial void SavedUnits()
+	{
+		PlayerGunSerialized[] guns = SingeltonBase<PlayerDataController>.Instance.playerData.GunsList;
+		for (int id = 1; id <= guns.Length; id++) SetUnitCount(new vp_UnitType("Bullet" + id), guns[id - 1].totalBullets);
 	}
 }
 

@@ -1,6 +1,6 @@
 // Stands in for UFPS's vp_PlayerInventory, vp_ItemType and vp_UnitType: the player's inventory with its item caps
 // (m_ItemCapInstances: how many units of a type the player may carry, e.g. the ammo type "Bullet3" of gun 3) and the
-// units it holds. Types are matched by name.
+// units it holds. Types are matched by name. The units held at the start come from the game's save (vp_GameCalls.cs).
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -19,7 +19,7 @@ public class vp_UnitType : vp_ItemType
 	public vp_UnitType(string name) : base(name) { }
 }
 
-public class vp_PlayerInventory : MonoBehaviour
+public partial class vp_PlayerInventory : MonoBehaviour
 {
 	[Serializable]
 	public class ItemCap
@@ -45,6 +45,11 @@ public class vp_PlayerInventory : MonoBehaviour
 	public List<UnitCount> m_UnitCounts = new List<UnitCount>();
 
 	static string Name(vp_ItemType type) { return type != null ? type.name : null; }
+
+	// The game's saved ammo (vp_GameCalls.cs): the units held at the start.
+	partial void SavedUnits();
+
+	void Awake() { SavedUnits(); }
 
 	/// <summary>The cap of a type, -1 when it has none.</summary>
 	public int GetItemCap(vp_ItemType type)
