@@ -72,12 +72,16 @@ public static class Program
 		}
 	}
 
-	/// <summary>The visible screen: each active label's text and each active sprite's name, indented by hierarchy.</summary>
+	/// <summary>
+	/// The visible screen: each active label's text, each active sprite's name and each active slider's value, indented
+	/// by hierarchy, then each texture drawn by OnGUI in the last frame.
+	/// </summary>
 	public static string Screen()
 	{
 		var text = new StringBuilder();
 		foreach (GameObject root in Host.Roots())
 			if (root.activeInHierarchy) Print(root.transform, 0, text);
+		foreach (string drawn in GUI.Drawn) text.Append('{').Append(drawn).Append("}  (OnGUI)\n");
 		return text.ToString();
 	}
 
@@ -89,6 +93,8 @@ public static class Program
 		UISprite sprite = t.GetComponent<UISprite>();
 		if (label != null && label.enabled && label.finalAlpha > 0) text.Append(indent).Append('"').Append(label.text).Append("\"  (").Append(t.name).Append(")\n");
 		if (sprite != null && sprite.enabled && sprite.finalAlpha > 0) text.Append(indent).Append('[').Append(sprite.spriteName).Append("]  (").Append(t.name).Append(")\n");
+		UISlider slider = t.GetComponent<UISlider>();
+		if (slider != null && slider.enabled) text.Append(indent).Append('<').Append(slider.value.ToString("0.###", System.Globalization.CultureInfo.InvariantCulture)).Append(">  (").Append(t.name).Append(")\n");
 		for (int i = 0; i < t.childCount; i++) Print(t.GetChild(i), depth + 1, text);
 	}
 }

@@ -108,6 +108,17 @@ public class ZombiesAndShootingTests
 	}
 
 	[Fact]
+	public void ShowPrintsTheHealthBarAndTheRadarsBlipForEachZombieOut()
+	{
+		PlayMissionOne();
+		SendTheZombies();
+		WaitUntil(() => Health.health < 100, 20);
+		string screen = Program.Screen();
+		Assert.Contains("<0.97>  (HealthBar)", screen);
+		Assert.Equal(Alive().Length, screen.Split("{\"radar-enemy\"").Length - 1);
+	}
+
+	[Fact]
 	public void TheShieldTakesTheBlowsWhileItIsOn()
 	{
 		PlayMissionOne(() => { Save.PlayerSheildLevel = 1; Save.PlayerSheildValue = 20; });

@@ -350,6 +350,7 @@ namespace UnityEngine
 			loadedLevelName = "";
 			Errors.Clear();
 			Application.Reset();
+			GUI.Drawn.Clear();
 			AudioListener.volume = 1;
 			AudioListener.pause = false;
 		}
@@ -401,6 +402,9 @@ namespace UnityEngine
 			foreach (Behaviour b in Scene.RunningBehaviours()) b.EngineUpdate();
 			foreach (MonoBehaviour m in Scene.Running())
 				if (m.m_Started) Messages.Call(m, "LateUpdate", null, false);
+			GUI.Drawn.Clear();
+			foreach (MonoBehaviour m in Scene.Running())
+				if (m.m_Started) Messages.Call(m, "OnGUI", null, false);
 			Scheduler.Resume(true);
 			Scene.ProcessDestroys(false);
 			if (pendingLoad != null)

@@ -502,12 +502,18 @@ namespace UnityEngine
 	public class GUIText : GUIElement { public string text = ""; public Color color = Color.white; public int fontSize; public Font font; public Material material; }
 	public class GUITexture : GUIElement { public Texture texture; public Color color; public Rect pixelInset; }
 
-	// Immediate-mode GUI of OnGUI: there is no screen to draw on; calls are accepted and draw nothing.
+	// Immediate-mode GUI of OnGUI: there is no screen to draw on; DrawTexture records what this frame's OnGUI drew, the
+	// other calls are accepted and draw nothing.
 	public static class GUI
 	{
 		public static Color color = Color.white;
 		public static int depth;
-		public static void DrawTexture(Rect position, Texture image) { }
+		/// <summary>Each texture drawn in this frame: its name and (x, y, width, height).</summary>
+		public static List<string> Drawn = new List<string>();
+		public static void DrawTexture(Rect position, Texture image)
+		{
+			Drawn.Add(string.Format(System.Globalization.CultureInfo.InvariantCulture, "\"{0}\" ({1:0.#}, {2:0.#}, {3:0.#}, {4:0.#})", image != null ? image.name : null, position.x, position.y, position.width, position.height));
+		}
 		public static void Label(Rect position, string text) { }
 		public static bool Button(Rect position, string text) { return false; }
 		public static void Box(Rect position, string text) { }
