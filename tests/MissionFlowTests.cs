@@ -80,7 +80,7 @@ public class MissionFlowTests
 		Assert.Equal(GameManager.GameState.LOADING, State);
 		Assert.True(Shown("Loading(Clone)"));
 
-		Host.Frames(3);
+		Host.Frames(6);
 		Assert.Equal("Final Corridor", Application.loadedLevelName);
 		Assert.Equal(GameManager.GameState.MISSIONSTART, State);
 		Assert.Equal(GameObject.FindWithTag("PlayerPosition").transform.position, GameObject.FindWithTag("Player").transform.position);
@@ -105,6 +105,18 @@ public class MissionFlowTests
 	}
 
 	[Fact]
+	public void TheLoadingScreenShowsItsBarRisingUntilTheLevelIsLoaded()
+	{
+		Run.Menus();
+		Run.Tap("EasyMission");
+		Host.Frames(2);
+		Assert.Contains("<0.6>  (LoadingBar)", Program.Screen());
+		Assert.Equal("MenusScene", Application.loadedLevelName);
+		Host.Frame();
+		Assert.Equal("Final Corridor", Application.loadedLevelName);
+	}
+
+	[Fact]
 	public void ACompletedMissionPaysKillsAndHeadshotsSavesAndContinueReturnsToTheMenus()
 	{
 		string folder = Save(4, true);
@@ -126,7 +138,7 @@ public class MissionFlowTests
 		Assert.Equal(5, Data.lastCompletedLevel);
 
 		Run.Tap("Continue");
-		Host.Frames(2);
+		Host.Frames(4);
 		Assert.Equal(GameManager.GameState.MAINMENU, State);
 		Assert.Equal("Mission 5", Text("MissionLabel"));
 
@@ -150,7 +162,7 @@ public class MissionFlowTests
 		Assert.True(Shown("EnjoyTitle"));
 		Run.Tap("EnjoyYes");
 		Run.Tap("RateNow");
-		Host.Frames(2);
+		Host.Frames(4);
 		Assert.Contains("https://play.google.com/store/apps/details?id=com.brilaro.zombies.rivalry", Application.OpenedURLs);
 		Assert.Equal(GameManager.GameState.MAINMENU, State);
 		Assert.True(UserPrefs.isRatesUS);
@@ -230,7 +242,7 @@ public class MissionFlowTests
 		Host.Frame();
 		Assert.Equal(0f, Time.timeScale);
 		Run.Tap("Abort");
-		Host.Frames(2);
+		Host.Frames(4);
 		Assert.Equal(GameManager.GameState.MAINMENU, State);
 		Assert.Equal(1f, Time.timeScale);
 		Assert.Equal("Mission 4", Text("MissionLabel"));

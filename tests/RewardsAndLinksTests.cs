@@ -170,7 +170,7 @@ public class RewardsAndLinksTests
 		GameObject.Find("MissionManager").GetComponent<MissionManager>().CompleteMission();
 		Host.Wait(2);
 		Run.Tap("Continue");
-		Host.Frames(2);
+		Host.Frames(4);
 
 		// Rank 2: 1000 cash, 10 gold and 30 bullets for the first gun.
 		Assert.Equal(2, Data.getPlayerRank());

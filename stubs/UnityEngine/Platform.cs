@@ -35,10 +35,10 @@ namespace UnityEngine
 		public static string dataPath { get { return AppContext.BaseDirectory; } }
 		public static int loadedLevel { get { return Host.SceneIndex(Host.loadedLevelName); } }
 		public static string loadedLevelName { get { return Host.loadedLevelName; } }
-		public static void LoadLevel(string name) { Host.RequestLoad(name); }
-		public static void LoadLevel(int index) { Host.RequestLoad(Host.SceneName(index)); }
-		public static AsyncOperation LoadLevelAsync(string name) { return Host.RequestLoad(name); }
-		public static AsyncOperation LoadLevelAsync(int index) { return Host.RequestLoad(Host.SceneName(index)); }
+		public static void LoadLevel(string name) { Host.RequestLoad(name, false); }
+		public static void LoadLevel(int index) { Host.RequestLoad(Host.SceneName(index), false); }
+		public static AsyncOperation LoadLevelAsync(string name) { return Host.RequestLoad(name, true); }
+		public static AsyncOperation LoadLevelAsync(int index) { return Host.RequestLoad(Host.SceneName(index), true); }
 		public static void OpenURL(string url) { OpenedURLs.Add(url); Host.Print("OpenURL: " + url); }
 		public static void Quit() { quitRequested = true; Host.Print("Application.Quit"); }
 		internal static void Reset() { OpenedURLs.Clear(); quitRequested = false; }

@@ -300,12 +300,15 @@ namespace UnityEngine
 		internal static void Clear() { coroutines.Clear(); invokes.Clear(); }
 	}
 
+	// A scene load: an async one reads the scene over a few frames, its progress rising to 0.9, where it waits until
+	// allowSceneActivation is true; then the scene loads at the end of a frame and it is done.
 	public class AsyncOperation : YieldInstruction
 	{
 		internal bool m_Done;
 		internal string m_Level;
+		internal float m_Progress;
 		public bool isDone { get { return m_Done; } }
-		public float progress { get { return m_Done ? 1 : 0.5f; } }
+		public float progress { get { return m_Done ? 1 : m_Progress; } }
 		public bool allowSceneActivation = true;
 		public int priority;
 	}
@@ -380,9 +383,10 @@ namespace UnityEngine
 				if (go.transform.parent == null) Scene.Refresh(go);
 		}
 
-		internal static AsyncOperation RequestLoad(string name)
+		/// <summary>A scene load at the end of a frame: this frame's (Application.LoadLevel), or a few frames on (async).</summary>
+		internal static AsyncOperation RequestLoad(string name, bool async)
 		{
-			pendingLoad = new AsyncOperation { m_Level = name };
+			pendingLoad = new AsyncOperation { m_Level = name, m_Progress = async ? 0 : 0.9f };
 			return pendingLoad;
 		}
 
@@ -410,9 +414,13 @@ namespace UnityEngine
 			if (pendingLoad != null)
 			{
 				AsyncOperation load = pendingLoad;
-				pendingLoad = null;
-				LoadScene(load.m_Level);
-				load.m_Done = true;
+				load.m_Progress = Mathf.Min(0.9f, load.m_Progress + 0.3f);
+				if (load.m_Progress >= 0.9f && load.allowSceneActivation)
+				{
+					pendingLoad = null;
+					LoadScene(load.m_Level);
+					load.m_Done = true;
+				}
 			}
 			Input.EndFrame();
 		}
