@@ -93,6 +93,17 @@ public class ZombiesAndShootingTests
 	}
 
 	[Fact]
+	public void ShowPrintsTheHealthBarAndTheRadarsBlipForEachZombieOut()
+	{
+		PlayMissionOne();
+		SendTheZombies();
+		WaitUntil(() => Health.health < 100, 20);
+		string screen = Program.Screen();
+		Assert.Contains("<0.97>  (HealthBar)", screen);
+		Assert.Equal(Alive().Length, screen.Split("{\"radar-enemy\"").Length - 1);
+	}
+
+	[Fact]
 	public void TheShieldTakesTheBlowsWhileItIsOn()
 	{
 		PlayMissionOne(() => { Save.PlayerSheildLevel = 1; Save.PlayerSheildValue = 20; });
@@ -136,6 +147,22 @@ public class ZombiesAndShootingTests
 		Assert.Equal("1/4", Label("EnemyCount"));
 		Assert.Equal("GREEN_ZOMBIE_5", Label("EnemyInfoLabel"));
 		Assert.Empty(Host.Errors);
+	}
+
+	[Fact]
+	public void TheSavedAmmoIsTheMissionsReserveAndTheRoundsFiredAreGoneFromItAfterAnAbort()
+	{
+		PlayMissionOne(() => Save.GunsList[0].totalBullets = 240);
+		Assert.Equal("20/240", Label("BulletCount"));
+		Program.Command("fire");
+		Host.Wait(0.5f);
+		Program.Command("release");
+		Assert.Equal("16/240", Label("BulletCount"));
+
+		Run.Tap("PauseButton");
+		Run.Tap("Abort");
+		Run.Menus(Application.persistentDataPath);
+		Assert.Equal(236, Save.GunsList[0].totalBullets);
 	}
 
 	[Fact]
