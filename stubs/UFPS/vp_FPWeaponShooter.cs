@@ -1,10 +1,11 @@
 // Stands in for UFPS's vp_FPWeaponShooter (as this project modified it): fires the weapon. On each TryFire it shoots,
-// once every ProjectileFiringRate seconds (scaled time) at most, while it has rounds loaded (AmmoCount; an empty weapon asks its vp_FPWeaponReloader to reload). A shot is ProjectileCount
-// raycasts from the aiming camera (the Camera above the weapon, else Camera.main) along its forward, spread by up to
-// ProjectileSpread degrees (none with vp_FPWeapon.isAutoAim); the player's own colliders and triggers are passed
-// through. A ray that meets a collider whose object or a parent has the game's EnemyController calls
-// EnemyController.getHit(hit, ProjectileDamage, ray) (not on a dead enemy; that call is in vp_GameCalls.cs); any other
-// collider with a vp_DamageHandler is damaged by ProjectileDamage.
+// once every ProjectileFiringRate seconds (scaled time) at most, while it has rounds loaded (AmmoCount; an empty weapon
+// asks its vp_FPWeaponReloader to reload). A shot is ProjectileCount raycasts from the aiming camera (the Camera above
+// the weapon, else Camera.main) along its forward, spread by up to ProjectileSpread degrees (none with
+// vp_FPWeapon.isAutoAim); the player's own colliders and triggers are passed through. A ray that meets a collider whose
+// object or a parent has the game's EnemyController calls EnemyController.getHit(hit, ProjectileDamage, ray) (not on a
+// dead enemy; that call is in vp_GameCalls.cs); any other collider with a vp_DamageHandler is damaged by
+// ProjectileDamage.
 // The game counts each shot and each hit on an enemy (MissionManager.IncrimentTotalShots/Hits, for the mission's
 // accuracy), and its unlimited-ammo boost makes the reserve endless (both in vp_GameCalls.cs).
 using UnityEngine;
