@@ -45,16 +45,20 @@ public class Attack : EnemyState {
 	private bool isAttack;
 
 	/// <summary>
-	/// Field initializer runs at component creation, so the first attack may fire as soon as
+	/// Set in Awake, when the component is added, so the first attack may fire as soon as
 	/// waitTimeAfterAttack has passed since then.
 	/// </summary>
-	float isIdleWait = Time.time;
+	float isIdleWait;
 
 	private bool isDone;
 
 	vp_DamageHandler m_TargetDHandler;
 
 	private bool isCrawling;
+
+	void Awake() {
+		isIdleWait = Time.time;
+	}
 
 	void Start() {
 	}

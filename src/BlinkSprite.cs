@@ -12,6 +12,10 @@ public class BlinkSprite : MonoBehaviour {
         InvokeRepeating("blink", speed, speed);
 	}
 
+    void OnDisable () {
+        CancelInvoke("blink");
+    }
+
     void blink()
     {
         sprite.enabled = !sprite.enabled;

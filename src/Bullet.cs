@@ -22,17 +22,25 @@ public class Bullet : MonoBehaviour
 
 	public float dist = 10000f;
 
+	private float range;
+
 	private int hitProbability = 50;
 
 	private int randNo;
 
+	private void Awake()
+	{
+		range = dist;
+	}
+
 	/// <summary>
-	/// Pooled objects are reused, so all per-shot state is reset on every enable rather than in
-	/// Start.
+	/// Pooled objects are reused, so all per-shot state, the distance left included, is reset on
+	/// every enable rather than in Start.
 	/// </summary>
 	private void OnEnable()
 	{
 		tr = base.transform;
+		dist = range;
 		spawnTime = Time.time;
 		isCollisionEnable = false;
 		isDeactivated = false;

@@ -63,7 +63,7 @@ public class DailyRewardItem : MonoBehaviour
 		}
 		else
 		{
-			RewardActiveSprite.alpha = 0.3f;
+			RewardActiveSprite.alpha = isClaimed ? 1f : 0.3f;
 		}
 	}
 

@@ -75,18 +75,19 @@ public class DoorController : MonoBehaviour {
     }
 
     /// <summary>
-    /// Requires door to be assigned and a GameManager instance; door2 is optional.
+    /// Swings the leaves back to z 0, where they stand closed. Requires door to be assigned and a
+    /// GameManager instance; door2 is optional.
     /// </summary>
     public void closeDoor()
     {
         SingeltonBase<GameManager>.Instance.ChangeState(GameManager.SoundState.DOOR_OPEN);
         iTween.RotateTo(door, iTween.Hash(
-                "z", rotateTo, "time", 1, "ignoretimescale", true));
+                "z", 0f, "time", 1, "ignoretimescale", true));
 
         if (door2)
         {
             iTween.RotateTo(door2, iTween.Hash(
-            "z", rotateTo, "time", 1, "ignoretimescale", true));
+            "z", 0f, "time", 1, "ignoretimescale", true));
         }
     }
 

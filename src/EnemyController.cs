@@ -592,8 +592,8 @@ public class EnemyController : MonoBehaviour
 		}
 		ray = ray_;
 		hit = hit_;
-		// The blood effect rotation uses the raw quaternion parts, not Euler angles.
-		Quaternion rotation = transform.rotation;
+		// The blood effect takes the enemy's Euler angles, with the yaw turned round.
+		Vector3 rotation = transform.eulerAngles;
 		gameObject.GetComponent<BulletHit> ().execute (gameObject);
 		if (SingeltonBase<GameManager>.Instance.GetCurrentGameState () == GameManager.GameState.LASTBULLETANIMATION) {
 			Invoke ("endMission", 3f);

@@ -8,7 +8,7 @@ public abstract class EnemyState : MonoBehaviour
 	/// </summary>
 	public int getRandomNumber(float maxValue)
 	{
-		int randomNumber = (int)Mathf.Floor(Random.Range(1f, maxValue+1.0f));
+		int randomNumber = Random.Range(1, (int)maxValue + 1);
 
 		return randomNumber;
 	}

@@ -53,6 +53,7 @@ public class EnemyWave : MonoBehaviour
 		// Removed from the list at once, so isMissionCleard sees the empty list now, while the
 		// object lingers 5 seconds.
 		enemyVisibleList.Remove(Enemy);
+		currentActiveZombies--;
 		Destroy(Enemy,5);
 		if(isMissionCleard() == true)
 		{
@@ -238,6 +239,7 @@ public class EnemyWave : MonoBehaviour
 				
 				chunk--;
 				enemyVisibleList[i].SetActive(true);
+				currentActiveZombies++;
 			}
 		}
 	}

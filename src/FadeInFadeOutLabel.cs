@@ -59,6 +59,7 @@ public class FadeInFadeOutLabel : MonoBehaviour {
                         // Floors at 0.2 rather than 0, so the label never disappears during the
                         // pulse.
                         UI_sprite.color = new Color(UI_sprite.color.r, UI_sprite.color.g, UI_sprite.color.b, 0.2f);
+                        factor = 0.2f;
                         fadeIn = true;
                     }
                 }

@@ -689,7 +689,8 @@ public class GameManager : SingeltonBase<GameManager>
     {
         int randomNo;
         
-        randomNo = (int) Mathf.Floor(UnityEngine.Random.Range(minValue, maxValue));
+        // maxValue is included, as the package lists pass their last index.
+        randomNo = (int) Mathf.Floor(UnityEngine.Random.Range(minValue, maxValue + 1));
         
         return randomNo;
     }
@@ -723,6 +724,9 @@ public class GameManager : SingeltonBase<GameManager>
 
         InitializePackage(1, (int)packageOfWeapon[randomNumberWeaponPackage], (int)packageOfMedicalKit[randomNumberMedKitPackage], (int)packageOfShield[randomNumberShieldPackage], PackageNames.package.PACKAGE1, 20);
 
+        packageOfWeapon.Clear();
+        packageOfMedicalKit.Clear();
+        packageOfShield.Clear();
         packageOfWeapon.Add(WeaponController.getWeapon(3));
         packageOfWeapon.Add(WeaponController.getWeapon(4));
         packageOfWeapon.Add(WeaponController.getWeapon(5));

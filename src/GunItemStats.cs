@@ -8,7 +8,8 @@ using ZombieCityNamespace;
 public class GunItemStats : MonoBehaviour 
 {
 	/// <summary>
-	/// Static, so it spans every instance that has run Awake, including panels later set inactive.
+	/// Static, so it spans every instance that has run Awake, including panels later set inactive;
+	/// a destroyed panel leaves it.
 	/// </summary>
 	public static List<GunItemStats> gunsStateList = new List<GunItemStats>();
 	
@@ -25,6 +26,11 @@ public class GunItemStats : MonoBehaviour
 	void Awake()
 	{
 		gunsStateList.Add(this);
+	}
+
+	void OnDestroy()
+	{
+		gunsStateList.Remove(this);
 	}
 
 

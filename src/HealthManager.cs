@@ -86,8 +86,8 @@ public class HealthManager : MonoBehaviour
             }
 
             // Without a revive, the first lethal hit ends the level; isGameOver stops repeat
-            // handling.
-            if (!reviveStarted && health <= 0 && !GameManager.isGameOver)
+            // handling. A revive already on its way (isStoryModeActive) is left to its screen.
+            if (!reviveStarted && !ModeController.isStoryModeActive && health <= 0 && !GameManager.isGameOver)
             {
                 SingeltonBase<MenuManager>.Instance.levelEnd();
                 GameManager.isGameOver = true;

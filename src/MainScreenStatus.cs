@@ -73,7 +73,7 @@ public class MainScreenStatus : MonoBehaviour {
 	
 	public static bool LevelIsPlayed(int levelNo,int environmentNo)
 	{
-		for(int i = 0; i< UserPrefs.playedLevelsCount[UserPrefs.currentEnvironmentNo] ; i++)
+		for(int i = 0; i< UserPrefs.playedLevelsCount[environmentNo] ; i++)
 		{
 			if(UserPrefs.playedLevels[environmentNo,i] == levelNo)
 			{
@@ -91,9 +91,8 @@ public class MainScreenStatus : MonoBehaviour {
 			return true;
 		}
 		
-		// The count comes from the current environment, but entries are read from environmentNo.
 		// Level 1 is always unlocked.
-		for(int i = 0; i< UserPrefs.unlockedLevelsCount[UserPrefs.currentEnvironmentNo] ; i++)
+		for(int i = 0; i< UserPrefs.unlockedLevelsCount[environmentNo] ; i++)
 		{
 			if(UserPrefs.unlockedLevels[environmentNo,i] == levelNo)
 			{

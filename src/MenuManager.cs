@@ -81,9 +81,8 @@ public class MenuManager : SingeltonBase<MenuManager>
 	
 	public void ReloadCurrentMenu()
 	{
-		// This removes the screen in the slot below currentMenu and creates the one at
-		// currentMenu, so it throws IndexOutOfRange when currentMenu is 0.
-		Destroy(GameObject.FindGameObjectWithTag(MenusArray[(currentMenu-1)].name));
+		// Removes the screen at currentMenu and creates it again.
+		Destroy(GameObject.FindGameObjectWithTag(MenusArray[currentMenu].name));
 		Resources.UnloadUnusedAssets();
 		Instantiate(MenusArray[currentMenu]);
 	}
@@ -1092,9 +1091,10 @@ public class MenuManager : SingeltonBase<MenuManager>
                 
             case UnityAdStatus.FINISHED:
                 {
-                    // Every finished ad grants the reward screen, rewarded or not, and SKIPPED
-                    // gives nothing.
-                    showRewardedScreen();
+                    // Only a finished rewarded ad grants the reward screen, and SKIPPED gives
+                    // nothing.
+                    if (UnityAdsHelper.isRewardedAd)
+                        showRewardedScreen();
                 }
                 break;
             default:

@@ -214,9 +214,9 @@ public class MiniMission : MonoBehaviour
 
     IEnumerator openDoor_BossLevel(int id)
     {       
-        doorManager.OpenDoor(id);
-        // The wait comes after the door is opened, so it does not delay the opening.
+        // The door opens once the wave's timeToOpenDoor has passed.
         yield return new WaitForSeconds(enemyWaveList[1].timeToOpenDoor);
+        doorManager.OpenDoor(id);
     }
 
     public bool isMissionCleard()

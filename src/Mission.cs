@@ -209,7 +209,7 @@ public class Mission : MonoBehaviour
     //this is called to load a specific Missions Prefabs.. 
     public void play(string missionToLoad, GameObject levelPrefab)
     {
-        GameObject prefab = (GameObject)Instantiate(levelPrefab, new Vector3(0, 0, 0), Quaternion.identity);
+        currentLevelPrefab = (GameObject)Instantiate(levelPrefab, new Vector3(0, 0, 0), Quaternion.identity);
         MissionManager.LastBullet = false;
     }
 

@@ -46,11 +46,9 @@ public class MissionCompleteMenuManager : IMenuManager {
 			cash = MissionManager.mission[UserPrefs.currentMissionNo-1].cashToEarn;
 		}
 		
-		// The random values here replace the accuracy and cash computed above; xp keeps its
-		// computed value.
-		accuracy = Random.Range (0, 100);
+		// Only skils, shown on the hits label, is a random value; accuracy, xp and cash keep their
+		// computed values.
 		skils = Random.Range (0, 100);
-		cash = MissionManager.mission[UserPrefs.currentMissionNo-1].cashToEarn + accuracy + skils;
 
 		if(UserPrefs.currentShieldType != 0)
 		{

@@ -47,9 +47,8 @@ public class MissionEndMenuManager : IMenuManager {
             // A double-cash flag doubles the kill, headshot and cash rewards, but not gold.
             doubleCash = 2;
         }
-        // This is integer division, so accuracy is 0 unless every shot hit; a totalShots of 0
-        // throws.
-        accuracy = (int)(MissionManager.totalHits / MissionManager.totalShots);
+        // Accuracy is the percentage of shots that hit; with no shot fired it is 0.
+        accuracy = MissionManager.totalShots > 0 ? (int)(MissionManager.totalHits * 100 / MissionManager.totalShots) : 0;
         isGameCompleted = false;
         if (SingeltonBase<GameManager>.Instance.GetCurrentGameState() == GameManager.GameState.LEVELFAIL)
         {

@@ -49,9 +49,7 @@ public class MissionFailMenuManager : IMenuManager
         {
             cash = MissionManager.mission[UserPrefs.currentMissionNo - 1].cashToEarn;
         }
-        accuracy = UnityEngine.Random.Range(0, 100);
         skils = UnityEngine.Random.Range(0, 100);
-        cash = accuracy + skils;
 
         // Any equipped shield is refilled to 100 and saved at once, so it survives leaving the
         // scene.

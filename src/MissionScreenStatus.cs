@@ -244,9 +244,7 @@ public class MissionScreenStatus : MonoBehaviour {
 
 	public static bool LevelIsPlayed(int levelNo, int environmentNo)
 	{	
-		// The loop bound uses the current environment's count while the lookup uses environmentNo,
-		// so the two only agree when they are the same environment.
-		for (int i=0; i<UserPrefs.playedLevelsCount[UserPrefs.currentEnvironmentNo]; i++) {
+		for (int i=0; i<UserPrefs.playedLevelsCount[environmentNo]; i++) {
 			if(UserPrefs.playedLevels[environmentNo , i] == levelNo)
 			{
 				return true;
@@ -260,7 +258,7 @@ public class MissionScreenStatus : MonoBehaviour {
 		// Level 1 is always unlocked, even before the first-run seeding has been saved.
 		if(levelNo == 1)
 			return true;
-		for (int i=0; i<UserPrefs.unlockedLevelsCount[UserPrefs.currentEnvironmentNo]; i++) {
+		for (int i=0; i<UserPrefs.unlockedLevelsCount[environmentNo]; i++) {
 			if(UserPrefs.unlockedLevels[environmentNo , i] == levelNo)
 			{
 				return true;

@@ -85,7 +85,7 @@ public class MoveAround : EnemyState
             }
             enemyController.animate(state);
         }
-		else if (miniMission && Time.time >= lastMoveTime + relocationCalcFactor && isDestReached || stateNo == 3)
+		else if (miniMission && (Time.time >= lastMoveTime + relocationCalcFactor && isDestReached || stateNo == 3))
         {
             lastMoveTime = Time.time;
             enemyController.Agent.enabled = true;

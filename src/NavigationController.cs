@@ -12,6 +12,7 @@ public class NavigationController : MonoBehaviour {
 	private float damping = 6.0f;
 	private Vector3 dir = new Vector3(0f,0f,0f);
 	private Renderer arrow3dRendrer;
+	private Quaternion easedRotation = Quaternion.identity;
 
 	void OnEnable()
 	{
@@ -37,11 +38,13 @@ public class NavigationController : MonoBehaviour {
 
 		if (arrow3d && currentCheckPoint) {
 				// First the arrow eases toward the checkpoint, then pitch is zeroed and the fixed
-				// offset added, so the arrow only turns around y and z.
+				// offset added, so the arrow only turns around y and z. The easing goes on from the
+				// eased rotation, without the offset, so the offset is added once.
 				Quaternion currentRotation = Quaternion.LookRotation (currentCheckPoint.position - arrow3d.transform.position);
 				// With damping 6 at a 0.02 s fixed step, each step covers about 12% of the
 				// remaining turn.
-				arrow3d.transform.rotation = Quaternion.Slerp (arrow3d.transform.rotation, currentRotation, Time.deltaTime * damping);
+				easedRotation = Quaternion.Slerp (easedRotation, currentRotation, Time.deltaTime * damping);
+				arrow3d.transform.rotation = easedRotation;
 				arrow3d.transform.localEulerAngles = new Vector3 (0, arrow3d.transform.localEulerAngles.y + anglesAdjustment.y, arrow3d.transform.localEulerAngles.z + anglesAdjustment.z);
 
 		}

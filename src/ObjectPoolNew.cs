@@ -93,9 +93,11 @@ public class ObjectPoolNew : MonoBehaviour {
 				else if(!onlyPooled)
 				{
 					Debug.Log("Not Pooled.......");
-					// The new instance keeps the "(Clone)" suffix and no position is set, so
-					// PoolObject will not accept it back by name.
-					return Instantiate(objectPrefabs[i]) as GameObject;
+					// Like the buffered clones, the new instance takes the prefab's name, so
+					// PoolObject accepts it back, and is placed at the position asked for.
+					GameObject newObj = Instantiate(objectPrefabs[i], position, objectPrefabs[i].transform.rotation) as GameObject;
+					newObj.name = objectPrefabs[i].name;
+					return newObj;
 				}
 				
 				// Prefab names are taken as unique; the search stops at the first match even if

@@ -115,8 +115,19 @@ public class PlayerDataController : SingeltonBase<PlayerDataController>
             BinaryFormatter bf = new BinaryFormatter();
             bf.Binder = new PlayerDataBinder();
             FileStream file = File.Open(Application.persistentDataPath + DataFileName, FileMode.Open);
-            playerData = (PlayerData)bf.Deserialize(file);
-            file.Close();
+            // A save that cannot be read is treated as no save: the defaults are set instead.
+            try
+            {
+                playerData = (PlayerData)bf.Deserialize(file);
+            }
+            catch (SerializationException)
+            {
+                SetDefaultData();
+            }
+            finally
+            {
+                file.Close();
+            }
             RestoreData();
         }
         else

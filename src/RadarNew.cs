@@ -206,8 +206,7 @@ public class RadarNew : MonoBehaviour
 		}
 		if (radarCenterActive)
 		{
-			// The y offset also uses delta_radarCenterx, so delta_radarCentery has no effect here.
-			Rect position2 = new Rect(_radarCenter.x - delta_radarCenterx, _radarCenter.y - delta_radarCenterx, iconSize, iconSize);
+			Rect position2 = new Rect(_radarCenter.x - delta_radarCenterx, _radarCenter.y - delta_radarCentery, iconSize, iconSize);
 			Rect position3 = new Rect(_radarCenter.x - delta_radarCenterx1, _radarCenter.y - delta_radarCentery1, 50f, 90f);
 			GUI.DrawTexture(position2, centerTexture);
 			// The rotation stays on the GUI matrix for the rest of this OnGUI pass, so only draws
@@ -245,7 +244,8 @@ public class RadarNew : MonoBehaviour
 			// 0.6 that is 127 / 0.6, about 212 units.
 			if ((double)num <= (double)(float)(_radarWidth - 2) * 0.5 / (double)radarZoom)
 			{
-				Rect position3 = new Rect(_radarCenter.x - num2 - 1.5f, _radarCenter.y + num3 - 1.5f, iconSize, iconSize);
+				// The icon is centred on the blip's place.
+				Rect position3 = new Rect(_radarCenter.x - num2 - iconSize / 2f, _radarCenter.y + num3 - iconSize / 2f, iconSize, iconSize);
 				GUI.DrawTexture(position3, blipTexture);
 			}
 		}

@@ -10,8 +10,9 @@ float alpha = 1f;
 
 float speed = 0.35f;
 void OnEnable () {
-// Reset so a re-enabled ragdoll starts fully opaque.
+// Reset so a re-enabled ragdoll starts fully opaque and waits again before fading.
 alpha = 1f;
+enableDisappearnce = false;
 
 Invoke("activate",2);
 }
@@ -38,6 +39,7 @@ if(enableDisappearnce){
 // At speed 0.35, alpha drops from 1 to 0 in about 2.9 seconds.
 alpha -= speed * Time.deltaTime; 
 for (int i=0; i<meshRenderes.Length; i++) {
+MeshMaterialsList = meshRenderes[i].materials;
 for (int j=0; j<MeshMaterialsList.Length; j++) {
 MeshMaterialsList[j].color = new Color(MeshMaterialsList[j].color.r, MeshMaterialsList[j].color.g,MeshMaterialsList[j].color.b, alpha); 
 }

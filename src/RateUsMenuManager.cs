@@ -108,9 +108,11 @@ public class RateUsMenuManager : IMenuManager
 		 }
 		 UserPrefs.isRatesUS = true;
          SingeltonBase<GameManager>.Instance.SubmitAchievement();
-         // Destroys the screen, then frees unused assets before loading the menus scene.
+         // Destroys the screen, then frees unused assets before loading the menus scene; time runs
+         // again, as the screen may have opened over a paused game.
          Destroy(this.gameObject);
          Resources.UnloadUnusedAssets();
+         Time.timeScale = 1;
          Application.LoadLevelAsync("MenusScene");
      }
 

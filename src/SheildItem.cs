@@ -37,6 +37,7 @@ public class SheildItem : MonoBehaviour
                 if (playerData.PlayerSheildValue < playerData.PlayerSheildLevel * 20)
                 {
                     bgSprite.alpha =1;
+                    bgCollider.enabled = true;
                 }
                 else
                 {
@@ -55,6 +56,7 @@ public class SheildItem : MonoBehaviour
                 else
                 {
                     bgSprite.alpha = 1; ;
+                    bgCollider.enabled = true;
                 }
 
                 // With no braces, this check guards the whole level if/else below it.

@@ -31,7 +31,7 @@ public class SingeltoBaseDestroy<T> : MonoBehaviour where T : Component {
 			//If I am the first instance, make me the Singleton
 			_instance = this as T; 
 		}
-		else
+		else if (_instance != this)
 		{
 			//If a Singleton already exists and you find
 			//another reference in scene, destroy it!

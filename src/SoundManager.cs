@@ -289,11 +289,14 @@ public class SoundManager : SingeltonBase<SoundManager>
 				{
 					i = 2;
 				}
-				// Restarts music on every gameplay-state call, even if the same clip is already
-				// playing.
+				// Music already playing this track goes on; only another track, or a switch from
+				// the menu music, restarts it.
+				if (isGamePlaySound == false || GetComponent<AudioSource>().clip != gamePlayBGSound[i])
+				{
 				GetComponent<AudioSource>().clip 	= gamePlayBGSound[i];
 				isGamePlaySound = true;
 				this.GetComponent<AudioSource>().Play ();	
+				}
 			}
 		}
 		
@@ -315,6 +318,7 @@ public class SoundManager : SingeltonBase<SoundManager>
 			i = 1;
 		}
 		GetComponent<AudioSource>().clip 	= gamePlayBGSound[i];
+		isGamePlaySound = true;
 		this.GetComponent<AudioSource>().Play ();
 		
 	}
@@ -434,6 +438,7 @@ public class SoundManager : SingeltonBase<SoundManager>
 			// Random track from all entries, which can include the night or outdoor track.
 			int i = Random.Range (0, gamePlayBGSound.Length);
 			GetComponent<AudioSource>().clip 	= gamePlayBGSound[i];
+			isGamePlaySound = true;
 			this.GetComponent<AudioSource>().Play ();
 			
 		}
@@ -629,9 +634,9 @@ public class SoundManager : SingeltonBase<SoundManager>
 	}
 	int getRandomNumber(float maxValue)
 	{
-		// Floor of a float in [1, max+1) gives an integer from 1 to max; for max 4, values 1.0 to
-		// 4.99 map to 1 through 4.
-		int num = (int)Mathf.Floor(Random.Range(1.0f,maxValue+1.0f));
+		// The int overload excludes its upper bound, so this gives an integer from 1 to max; for
+		// max 4, 1 through 4.
+		int num = Random.Range(1, (int)maxValue + 1);
 		return num;
 	}
 

@@ -26,11 +26,11 @@ public class ToggleTabsController : MonoBehaviour
 					TabsList[i].ActiveChild.SetActive(false);
 				}
 			}
+
+			logGAEvent(customToggle.tabId);
 		}
 
         SingeltonBase<GameManager>.Instance.ChangeState(GameManager.SoundState.BUTTONCLICKSOUND);
-
-		logGAEvent(customToggle.tabId);
 
 	
 	}

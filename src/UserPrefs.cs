@@ -188,6 +188,10 @@ public class UserPrefs : MonoBehaviour {
 			UserPrefs.lastPlayDateTime = CryptoPlayerPrefs.GetString("lastPlayDateTime", lastPlayDateTime);
 			aimSensitivity = CryptoPlayerPrefs.GetFloat("aimSensitivity");
 			levelNo = CryptoPlayerPrefs.GetInt("levelNo");
+			welcomeBackRewardLevel = CryptoPlayerPrefs.GetInt("welcomeBackRewardLevel");
+			totalEnemiesKilled = CryptoPlayerPrefs.GetInt("totalEnemiesKilled");
+			lastPlayedLevel = CryptoPlayerPrefs.GetInt("lastPlayedLevel");
+			currentMissionNo = CryptoPlayerPrefs.GetInt("currentMissionNo");
 		}
 	}
 
