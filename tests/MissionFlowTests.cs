@@ -136,6 +136,8 @@ public class MissionFlowTests
 		Assert.Equal("3008", Text("Cash"));
 		Assert.Equal("15", Text("Gold"));
 		Assert.Equal(5, Data.lastCompletedLevel);
+		// Experience: the share of shots that hit in percent, 75 and 3 a headshot.
+		Assert.Equal((int)(MissionManager.totalHits * 100 / MissionManager.totalShots) + 75 + 4 * 3, Data.getPlayerExperiencePoints());
 
 		Run.Tap("Continue");
 		Host.Frames(4);
@@ -301,8 +303,12 @@ public class MissionFlowTests
 		SingeltonBase<PlayerDataController>.Instance.Save();
 		Play(folder, "MediumMission");
 		StartPlay();
+		// A blow in the second between the death and the revive screen leaves the revive to that screen.
+		GameObject.FindWithTag("Player").GetComponent<vp_FPPlayerDamageHandler>().Damage(new vp_DamageInfo(500f, null, vp_DamageInfo.DamageType.Bullet));
+		Host.Wait(0.3f);
 		KillPlayer();
 		Assert.Equal(GameManager.GameState.REVIVE, State);
+		Assert.False(Shown("MissionFail"));
 
 		Run.Tap("UseGold");
 		Host.Frames(10);

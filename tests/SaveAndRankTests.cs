@@ -21,6 +21,27 @@ public class SaveAndRankTests
 		var second = SingeltonBase<PlayerDataController>.Instance.playerData;
 		Assert.Equal(gold - 30, second.getPlayerGold());
 		Assert.Equal(PlayerDataController.GUN_STATE.UNLOCKED, second.GunsList[1].gunState);
+
+		// A save that cannot be read starts the game from the gun templates, as a first run does.
+		File.WriteAllText(Path.Combine(folder, "zombiehuntindata.dat"), "not a save");
+		Run.Menus(folder);
+		var third = SingeltonBase<PlayerDataController>.Instance.playerData;
+		Assert.Equal(9, third.GunsList.Length);
+		Assert.Equal(PlayerDataController.GUN_STATE.LOCKED, third.GunsList[1].gunState);
+		Assert.Equal("Mission 1", Run.Find<UILabel>("MissionLabel").text);
+		Assert.Empty(Host.Errors);
+	}
+
+	[Fact]
+	public void ASingletonReadBeforeItsOwnAwakeStaysTheOne()
+	{
+		// The HUD registers with MenuManager in its Awake, before the MenuManager placed after it has woken.
+		Run.Start();
+		Host.Create("[{\"name\":\"HUD\",\"components\":[{\"type\":\"HudMenuManager\"}]},{\"name\":\"MenuManager\",\"components\":[{\"type\":\"MenuManager\"}]}]");
+		MenuManager placed = GameObject.Find("MenuManager").GetComponent<MenuManager>();
+		Host.Frame();
+		Assert.True(placed != null);
+		Assert.Same(placed, SingeltonBase<MenuManager>.Instance);
 	}
 
 	[Fact]

@@ -13,6 +13,10 @@ public class SettingsAndPrefsTests
 		UserPrefs.health = 55;
 		UserPrefs.levelNo = 4;
 		UserPrefs.isIgnoreAds = true;
+		UserPrefs.currentMissionNo = 3;
+		UserPrefs.lastPlayedLevel = 3;
+		UserPrefs.welcomeBackRewardLevel = 2;
+		UserPrefs.totalEnemiesKilled = 7;
 		UserPrefs.Save();
 
 		Run.Start(folder);
@@ -24,6 +28,10 @@ public class SettingsAndPrefsTests
 		Assert.Equal(55f, UserPrefs.health);
 		Assert.Equal(4, UserPrefs.levelNo);
 		Assert.True(UserPrefs.isIgnoreAds);
+		Assert.Equal(3, UserPrefs.currentMissionNo);
+		Assert.Equal(3, UserPrefs.lastPlayedLevel);
+		Assert.Equal(2, UserPrefs.welcomeBackRewardLevel);
+		Assert.Equal(7, UserPrefs.totalEnemiesKilled);
 	}
 
 }

@@ -155,6 +155,10 @@ public class ShopTests
 		Assert.True(TileShows(3, "Owned"));
 		Host.Wait(2.2f);
 		Assert.Equal("50", Text("GoldLabel"));
+		// The menus scene loaded again, as after a mission: the weapon screen knows only the new scene's tiles.
+		Application.LoadLevel("MenusScene");
+		Host.Frames(2);
+		Assert.All(GunItemStats.gunsStateList, tile => Assert.True(tile != null));
 
 		Run.Menus(folder);
 		Assert.Equal(50, Data.getPlayerGold());
@@ -390,6 +394,11 @@ public class ShopTests
 		Assert.Equal(40f, Data.PlayerSheildValue);
 		Assert.Equal(940, Data.getPlayerCash());
 		Assert.False(Run.Find<BoxCollider>("ArmourRefill").enabled);
+		// Once the armour is down again, the refill can be bought again.
+		Data.PlayerSheildValue = 20;
+		Run.Tap("BoostTab");
+		Run.Tap("ItemsTab");
+		Assert.True(Run.Find<BoxCollider>("ArmourRefill").enabled);
 
 		// The upgrade is paid in gold, raises the level and fills the armour for it.
 		Run.Tap("ArmourUpgrade");

@@ -147,6 +147,8 @@ public class StateScreensTests
 	public void RateUsStarsFillThenOpenTheStorePage()
 	{
 		Run.Menus();
+		// Rated over a paused game, the menus load with time running again.
+		Time.timeScale = 0;
 		Open(GameManager.GameState.RATEUS);
 		Run.Tap("RateYes");
 		Run.Tap("Stars/3");
@@ -154,6 +156,7 @@ public class StateScreensTests
 		Assert.Equal("empty-star", Run.Find<UISprite>("Stars/4").spriteName);
 		Host.Frames(15);
 		Assert.Equal("https://play.google.com/store/apps/details?id=com.brilaro.zombies.rivalry", Application.OpenedURLs.Single());
+		Assert.Equal(1f, Time.timeScale);
 	}
 
 	[Fact]
@@ -199,5 +202,17 @@ public class StateScreensTests
 		Assert.Equal(package.shield.ShieldID, UserPrefs.currentShieldType);
 		Assert.Equal(package.gun.WeaponID, UserPrefs.selectedWeapons[0]);
 		Assert.True(StoreMenuStatus.IsWeaponUnlocked(package.gun.WeaponID));
+
+		// Each package draws from all of its candidates: guns 3 and 4 for the first, 3 to 5 for the second.
+		var first = new System.Collections.Generic.HashSet<int>();
+		var second = new System.Collections.Generic.HashSet<int>();
+		for (int i = 0; i < 60; i++)
+		{
+			Game.selectionOfPackages();
+			first.Add(Game.Packages[0].gun.WeaponID);
+			second.Add(Game.Packages[1].gun.WeaponID);
+		}
+		Assert.Equal(new[] { 3, 4 }, first.OrderBy(id => id));
+		Assert.Equal(new[] { 3, 4, 5 }, second.OrderBy(id => id));
 	}
 }

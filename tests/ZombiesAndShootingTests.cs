@@ -101,6 +101,13 @@ public class ZombiesAndShootingTests
 		string screen = Program.Screen();
 		Assert.Contains("<0.97>  (HealthBar)", screen);
 		Assert.Equal(Alive().Length, screen.Split("{\"radar-enemy\"").Length - 1);
+
+		// Each blip is centred on its place: a zombie hitting the player from 7 units is 4.2 pixels from the radar's
+		// centre at its zoom of 0.6.
+		Vector2[] centres = GUI.Drawn.Select(d => System.Text.RegularExpressions.Regex.Match(d, @"\((.*)\)$").Groups[1].Value.Split(", ")
+			.Select(n => float.Parse(n, System.Globalization.CultureInfo.InvariantCulture)).ToArray())
+			.Select(r => new Vector2(r[0] + r[2] / 2, r[1] + r[3] / 2)).ToArray();
+		Assert.True(centres.Skip(1).Min(blip => Vector2.Distance(blip, centres[0])) < 5);
 	}
 
 	[Fact]
@@ -146,6 +153,8 @@ public class ZombiesAndShootingTests
 		Shoot();
 		Assert.Equal("1/4", Label("EnemyCount"));
 		Assert.Equal("GREEN_ZOMBIE_5", Label("EnemyInfoLabel"));
+		// The level's day track started once: the state changes and sounds of play since left it playing on.
+		Assert.Single(SingeltonBase<SoundManager>.Instance.GetComponent<AudioSource>().played, clip => clip == "gamePlayBG1");
 		Assert.Empty(Host.Errors);
 	}
 
@@ -198,6 +207,14 @@ public class ZombiesAndShootingTests
 		Assert.True(zombie.isDead);
 		Assert.Equal(1, MissionManager.headShots);
 		Assert.NotNull(Host.Find("HeadShot"));
+
+		// With its buffered blood effects out, the pool makes another at the hit and takes it back.
+		ModeController mode = Object.FindObjectOfType<ModeController>();
+		ObjectPoolNew.instance.pooledObjects[0].Clear();
+		GameObject extra = mode.getBloodEffect(1f, new Vector3(1, 2, 3), false);
+		Assert.Equal(new Vector3(1, 2, 3), extra.transform.position);
+		ObjectPoolNew.instance.PoolObject(extra);
+		Assert.False(extra.activeSelf);
 	}
 
 	[Fact]
@@ -246,6 +263,8 @@ public class ZombiesAndShootingTests
 	public void TheLastKillCompletesTheMissionInSlowMotionThroughTheEndMenu()
 	{
 		PlayMissionOne();
+		NavigationController navigation = Host.Find("Navigation").GetComponent<NavigationController>();
+		navigation.anglesAdjustment = new Vector3(0, 30, 0);
 		SendTheZombies();
 		for (int i = 0; i < 40 && MissionManager.currentMission.enemyKilled < 4; i++)
 		{
@@ -259,6 +278,10 @@ public class ZombiesAndShootingTests
 		Assert.Equal(GameManager.GameState.GAMEPLAY, Game.GetCurrentGameState());
 		Host.Wait(3);
 		Assert.Equal(GameManager.GameState.LEVELCOMPLETE, Game.GetCurrentGameState());
+		// The arrow turns to the next area, its fixed offset added once.
+		Transform arrow = navigation.arrow3d.transform;
+		Quaternion look = Quaternion.Inverse(arrow.parent.rotation) * Quaternion.LookRotation(navigation.currentCheckPoint.position - arrow.position);
+		Assert.InRange(Mathf.Repeat(arrow.localEulerAngles.y - look.eulerAngles.y - 30 + 180, 360) - 180, -5f, 5f);
 		Assert.Equal("MISSION COMPLETE", Label("MissionComplete"));
 		Host.Wait(3);
 		Assert.Equal("4", Label("Kills"));
