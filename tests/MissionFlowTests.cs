@@ -63,10 +63,16 @@ public class MissionFlowTests
 		Assert.Equal(state, State);
 	}
 
-	/// <summary>The blow that kills the player, as a zombie's attack reaches the player's damage handler.</summary>
-	static void KillPlayer()
+	/// <summary>A lethal blow, as a zombie's attack reaches the player's damage handler.</summary>
+	static void Blow()
 	{
 		GameObject.FindWithTag("Player").GetComponent<vp_FPPlayerDamageHandler>().Damage(new vp_DamageInfo(500f, null, vp_DamageInfo.DamageType.Bullet));
+	}
+
+	/// <summary>The blow that kills the player, and the time its death takes.</summary>
+	static void KillPlayer()
+	{
+		Blow();
 		Host.Wait(2);
 	}
 
@@ -304,7 +310,7 @@ public class MissionFlowTests
 		Play(folder, "MediumMission");
 		StartPlay();
 		// A blow in the second between the death and the revive screen leaves the revive to that screen.
-		GameObject.FindWithTag("Player").GetComponent<vp_FPPlayerDamageHandler>().Damage(new vp_DamageInfo(500f, null, vp_DamageInfo.DamageType.Bullet));
+		Blow();
 		Host.Wait(0.3f);
 		KillPlayer();
 		Assert.Equal(GameManager.GameState.REVIVE, State);
